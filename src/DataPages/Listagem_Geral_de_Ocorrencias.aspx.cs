@@ -10,12 +10,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
 using zentatro;
-using zentatro.Helpers;
 using zentatro.DataProviders;
-using zentatro.LayoutTemplates;
-using COMPONENTS.ExceptionHandler;
 using COMPONENTS.Data;
-using COMPONENTS.Web.UI.HelperWebControls;
 using Telerik.Web.UI;
 
 namespace zentatro.DataPages
@@ -689,7 +685,7 @@ namespace zentatro.DataPages
                 }
                 GetGridProvider(radGrid).DataProvider.OrderBy = orderExpression.Remove(orderExpression.Length - 2);
             }
-            radGrid.DataSource = GetGridProvider(radGrid).DataProvider.SelectItems(radGrid.CurrentPageIndex, radGrid.PageSize, ref virtualItemCount);
+            radGrid.DataSource = GetGridProvider(radGrid).DataProvider.SelectItems(radGrid.CurrentPageIndex, radGrid.PageSize, out virtualItemCount);
             radGrid.VirtualItemCount = virtualItemCount;
         }
 

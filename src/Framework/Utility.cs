@@ -1,0 +1,27 @@
+using System.Globalization;
+using System.Threading;
+using System.Web.UI.WebControls;
+
+namespace zentatro
+{
+    public static class Utility
+    {
+        public static void SetThreadCulture()
+        {
+            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("pt-BR");
+        }
+    }
+
+    public static class Mask
+    {
+        // Marks the control with its mask ("@!" capitals, "9" digits, date patterns) for the client script (site/Scripts/gcm.js).
+        public static void SetMask(WebControl control, string mask, int maxLength, bool numeric)
+        {
+            control.Attributes["data-mask"] = mask;
+            if (numeric) control.Attributes["data-numeric"] = "true";
+            TextBox textBox = control as TextBox;
+            if (textBox != null) textBox.MaxLength = maxLength;
+            else control.Attributes["maxlength"] = maxLength.ToString();
+        }
+    }
+}

@@ -1,0 +1,33 @@
+// Stand-ins for Telerik's RadAjaxPanel, RadAjaxLoadingPanel and RadComboBox (Telerik.Web.UI cannot be had).
+// There is no AJAX here: every postback is a full one, so the panel renders its ResponseScripts
+// with the page and the loading panel never shows.
+using System.Collections.Generic;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace Telerik.Web.UI
+{
+    public class RadAjaxPanel : Panel
+    {
+        public RadAjaxPanel() { ResponseScripts = new List<string>(); }
+        public List<string> ResponseScripts { get; private set; }
+        public string LoadingPanelID { get; set; }
+
+        protected override void RenderContents(HtmlTextWriter writer)
+        {
+            base.RenderContents(writer);
+            foreach (string script in ResponseScripts)
+                writer.Write("<script type=\"text/javascript\">" + script + "</script>");
+        }
+    }
+
+    public class RadAjaxLoadingPanel : Panel
+    {
+        public RadAjaxLoadingPanel() { Style["display"] = "none"; }
+    }
+
+    public class RadComboBox : WebControl
+    {
+        public string Text { get; set; }
+    }
+}
