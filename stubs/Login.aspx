@@ -9,7 +9,7 @@
 </script>
 <!DOCTYPE html>
 <html>
-<head><title>Entrar</title></head>
+<head><meta charset="utf-8" /><title>Entrar</title></head>
 <body>
     <form id="Form1" runat="server">
         Usuário: <asp:TextBox ID="UserName" runat="server" />

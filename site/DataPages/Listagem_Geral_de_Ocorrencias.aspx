@@ -2,8 +2,11 @@
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">
+    <meta charset="utf-8" />
     <title>Listagem Geral de Ocorrências</title>
     <script type="text/javascript" src="../Scripts/gcm.js"></script>
+    <script type="text/javascript" src="../Scripts/jquery.min.js"></script>
+    <script type="text/javascript" src="../Scripts/jquery.validationEngine.js"></script>
 </head>
 <body>
     <form id="Form1" runat="server">

@@ -17,14 +17,14 @@ function OnMaskBlur() {
     if (field && field.getAttribute) ApplyMask(field);
 }
 
-// A field that must be filled (data-validation-message) shows its message while it is empty.
+// The checks that the fields name (funcCall, run by jQuery's validationEngine) refuse an empty field with its message.
 function RegisterClientValidateScript() {
-    var fields = document.querySelectorAll('[data-validation-message]');
-    for (var i = 0; i < fields.length; i++)
-        fields[i].onchange = function () {
-            this.title = this.value ? '' : this.getAttribute('data-validation-message');
-            this.style.borderColor = this.value ? '' : 'red';
-        };
+    var fields = document.querySelectorAll('[data-validation-engine]');
+    for (var i = 0; i < fields.length; i++) {
+        var check = /funcCall\[(\w+)\]/.exec(fields[i].getAttribute('data-validation-engine'));
+        if (check && !window[check[1]])
+            window[check[1]] = function (field) { if (!field.val()) return field.attr('data-validation-message'); };
+    }
 }
 
 function NavigateTargetByReference(url, target, options) {
