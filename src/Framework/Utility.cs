@@ -1,5 +1,7 @@
 using System.Globalization;
 using System.Threading;
+using System.Web;
+using System.Web.Security;
 using System.Web.UI.WebControls;
 
 namespace zentatro
@@ -9,6 +11,14 @@ namespace zentatro
         public static void SetThreadCulture()
         {
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("pt-BR");
+        }
+
+        // Sends a visitor who has not signed in to the sign-in page, which brings him back here; the page shows him nothing.
+        public static void CheckAuthentication(System.Web.UI.Page page, bool redirectToLogin)
+        {
+            if (!redirectToLogin || page.User.Identity.IsAuthenticated) return;
+            page.Response.Redirect(FormsAuthentication.LoginUrl + "?ReturnUrl=" + HttpUtility.UrlEncode(page.Request.RawUrl), false);
+            page.Visible = false;
         }
     }
 

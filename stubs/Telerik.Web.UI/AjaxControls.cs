@@ -1,4 +1,4 @@
-// Stand-ins for Telerik's RadAjaxPanel, RadAjaxLoadingPanel and RadComboBox (Telerik.Web.UI cannot be had).
+// Stand-ins for Telerik's RadAjaxPanel, RadAjaxLoadingPanel, RadCodeBlock and RadComboBox (Telerik.Web.UI cannot be had).
 // There is no AJAX here: every postback is a full one, so the panel renders its ResponseScripts
 // with the page and the loading panel never shows.
 using System.Collections.Generic;
@@ -25,6 +25,9 @@ namespace Telerik.Web.UI
     {
         public RadAjaxLoadingPanel() { Style["display"] = "none"; }
     }
+
+    // Holds markup and code blocks; renders them as they are.
+    public class RadCodeBlock : Control { }
 
     public class RadComboBox : WebControl
     {

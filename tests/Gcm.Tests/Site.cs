@@ -96,8 +96,8 @@ namespace Gcm.Tests
     // The site's database, for the tests' own rows.
     public static class Database
     {
-        public static readonly DataAccessObject Dao = new DataAccessObject("Server=127.0.0.1;Port="
-            + (Environment.GetEnvironmentVariable("GCM_DB_PORT") ?? "3307") + ";Database=gcm;User ID=gcm;Password=gcm;");
+        public static readonly string Port = Environment.GetEnvironmentVariable("GCM_DB_PORT") ?? "3307";
+        public static readonly DataAccessObject Dao = new DataAccessObject("Server=127.0.0.1;Port=" + Port + ";Database=gcm;User ID=gcm;Password=gcm;");
 
         public static void Reset(string table, params string[] rows)
         {

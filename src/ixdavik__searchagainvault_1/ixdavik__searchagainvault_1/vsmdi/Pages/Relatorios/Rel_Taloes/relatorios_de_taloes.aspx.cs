@@ -8,12 +8,7 @@ namespace zentatro
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
-    using zentatro.Models.Sis;
-    using zentatro.Models.MainFunctions;
-    using zentatro.Models.GLOBAL;
     using Telerik.Reporting;
-    using Telerik;
-    using Telerik.ReportViewer;
     
 
     public class relatorios_de_taloes : System.Web.UI.Page
