@@ -27,6 +27,15 @@ function RegisterClientValidateScript() {
     }
 }
 
+// Enter moves the focus to the next field.
+function TabOnEnter(e) {
+    if (e.keyCode != 13) return true;
+    var fields = Array.prototype.filter.call(document.querySelectorAll('input, select, textarea'), function (f) { return f.type != 'hidden' && !f.disabled; });
+    var next = fields[fields.indexOf(e.target) + 1];
+    if (next) next.focus();
+    return false;
+}
+
 function NavigateTargetByReference(url, target, options) {
     window.open(url, target);
 }

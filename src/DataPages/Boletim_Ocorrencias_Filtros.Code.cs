@@ -17,7 +17,7 @@ using COMPONENTS.Data;
 
 namespace zentatro.DataPages
 {
-public class Boletim_Ocorrencias_Filtros : zentatro.GeneralDataPage
+public class Boletim_Ocorrencias_Filtros : zentatro.DataPages.GeneralDataPage
 {
 	protected Boletim_Ocorrencias_FiltrosPageProvider PageProvider;
 	public DateTime? dp1Field;

@@ -13,6 +13,12 @@ namespace zentatro
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("pt-BR");
         }
 
+        // Enter in the control moves to the next field instead of sending the form (TabOnEnter in site/Scripts/gcm.js).
+        public static void SetControlTabOnEnter(WebControl control)
+        {
+            control.Attributes["onkeydown"] = "return TabOnEnter(event);";
+        }
+
         // Sends a visitor who has not signed in to the sign-in page, which brings him back here; the page shows him nothing.
         public static void CheckAuthentication(System.Web.UI.Page page, bool redirectToLogin)
         {
@@ -20,6 +26,11 @@ namespace zentatro
             page.Response.Redirect(FormsAuthentication.LoginUrl + "?ReturnUrl=" + HttpUtility.UrlEncode(page.Request.RawUrl), false);
             page.Visible = false;
         }
+    }
+
+    public static class EnvironmentVariable
+    {
+        public static System.DateTime ActualDateTime { get { return System.DateTime.Now; } }
     }
 
     public static class Mask

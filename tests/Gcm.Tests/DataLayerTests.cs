@@ -17,12 +17,19 @@ namespace Gcm.Tests
         [InlineData("1.234,5", FieldType.Decimal, "1234.5")]
         [InlineData("%12%", FieldType.Integer, "'%12%'")]
         [InlineData("01/12/2026 08:30:00", FieldType.DateTime, "'2026-12-01 08:30:00'")]
-        [InlineData("2026-12-01 08:30:00", FieldType.Date, "'2026-12-01'")]
         [InlineData("True", FieldType.Boolean, "1")]
         [InlineData(null, FieldType.Memo, "NULL")]
         public void ToSql_writes_each_kind_of_value_as_a_safe_literal(string value, FieldType type, string sql)
         {
             Assert.Equal(sql, Database.Dao.ToSql(value, type));
+        }
+
+        [Fact]
+        public void A_date_bound_is_written_in_the_databases_format_whole_or_as_a_day()
+        {
+            string bound = new DateField("", Database.Dao.DateFormat, new System.DateTime(2026, 12, 1, 8, 30, 0)).GetFormattedValue();
+            Assert.Equal("'2026-12-01 08:30:00'", Database.Dao.ToSql(bound, FieldType.DateTime));
+            Assert.Equal("'2026-12-01'", Database.Dao.ToSql(bound, FieldType.Date));
         }
 
         static GeneralDataProvider Codes()

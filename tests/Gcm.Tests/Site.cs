@@ -101,7 +101,7 @@ namespace Gcm.Tests
 
         public static void Reset(string table, params string[] rows)
         {
-            Dao.Execute("DELETE FROM " + table, null);
+            Dao.Execute("DELETE FROM " + table.Split(' ')[0], null);
             foreach (string row in rows) Dao.Execute("INSERT INTO " + table + " VALUES (" + row + ")", null);
         }
 

@@ -604,7 +604,7 @@ namespace zentatro.DataPages {
 				}
 				GetGridProvider(grid).DataProvider.OrderBy = strOrder.Remove(strOrder.Length-2);
 			}
-			grid.DataSource = GetGridProvider(grid).DataProvider.SelectItems((int)grid.CurrentPageIndex, (int)grid.PageSize, ref countItems);
+			grid.DataSource = GetGridProvider(grid).DataProvider.SelectItems((int)grid.CurrentPageIndex, (int)grid.PageSize, out countItems);
 			grid.VirtualItemCount = countItems;
 		}
 

@@ -17,7 +17,6 @@ using zentatro.DataPages;
 using Telerik.Web.UI;
 using COMPONENTS;
 using COMPONENTS.Data;
-using COMPONENTS.Forms;
 using Mask = zentatro.Mask;
 
 #endregion
