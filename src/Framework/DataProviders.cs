@@ -5,6 +5,7 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using COMPONENTS.Data;
+using Telerik.Web.UI;
 using zentatro.DataPages;
 
 namespace zentatro.DataProviders
@@ -269,5 +270,29 @@ namespace zentatro.DataProviders
         }
 
         public void Validate(GeneralDataProviderItem item) { MainProvider.DataProvider.Validate(item); }
+
+        const int ComboPageSize = 10;
+
+        // A look-up combo's items: a page of the table's rows after the first numberOfItems, narrowed by the
+        // typed text when the combo allows it; true when no row is left.
+        protected bool FillCombo(RadComboBox combo, string table, string valueField, string textExpression, int numberOfItems, string text, bool allowFilter)
+        {
+            DataAccessObject dao = MainProvider.DataProvider.Dao;
+            string where = allowFilter && !string.IsNullOrEmpty(text) ? " WHERE " + textExpression + " LIKE " + dao.ToSql("%" + text + "%", FieldType.String) : "";
+            DataTable rows = dao.Query("SELECT " + dao.PoeColAspas(valueField) + ", " + textExpression + " AS DISPLAY_FIELD FROM " + dao.PoeColAspas(table)
+                + where + " ORDER BY DISPLAY_FIELD LIMIT " + (ComboPageSize + 1) + " OFFSET " + numberOfItems);
+            foreach (DataRow row in rows.Rows.Cast<DataRow>().Take(ComboPageSize))
+                combo.Items.Add(new RadComboBoxItem(row["DISPLAY_FIELD"].ToString(), row[valueField].ToString()));
+            return rows.Rows.Count <= ComboPageSize;
+        }
+
+        // The look-up row of a value, with its DISPLAY_FIELD; null when there is none.
+        protected DataRow GetComboItem(string table, string valueField, string textExpression, string value)
+        {
+            DataAccessObject dao = MainProvider.DataProvider.Dao;
+            DataTable rows = dao.Query("SELECT " + dao.PoeColAspas(valueField) + ", " + textExpression + " AS DISPLAY_FIELD FROM " + dao.PoeColAspas(table)
+                + " WHERE " + dao.PoeColAspas(valueField) + " = @value", new Dictionary<string, object> { { "@value", value } });
+            return rows.Rows.Count == 0 ? null : rows.Rows[0];
+        }
     }
 }

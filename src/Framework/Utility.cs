@@ -45,4 +45,14 @@ namespace zentatro
             else control.Attributes["maxlength"] = maxLength.ToString();
         }
     }
+
+    public static class Crypt
+    {
+        // The larger program's decryption of a look-up's text, whose key is not here; no page here asks for it
+        // (every PrepareCombo passes AutoCryptDecript false).
+        public static string Decripta(string text)
+        {
+            throw new System.NotSupportedException("A decriptação pertence ao programa maior.");
+        }
+    }
 }

@@ -1,4 +1,4 @@
-// Stand-ins for Telerik's RadAjaxPanel, RadAjaxLoadingPanel, RadCodeBlock and RadComboBox (Telerik.Web.UI cannot be had).
+// Stand-ins for Telerik's RadAjaxPanel, RadAjaxLoadingPanel and RadCodeBlock (Telerik.Web.UI cannot be had).
 // There is no AJAX here: every postback is a full one, so the panel renders its ResponseScripts
 // with the page and the loading panel never shows.
 using System.Collections.Generic;
@@ -28,9 +28,4 @@ namespace Telerik.Web.UI
 
     // Holds markup and code blocks; renders them as they are.
     public class RadCodeBlock : Control { }
-
-    public class RadComboBox : WebControl
-    {
-        public string Text { get; set; }
-    }
 }

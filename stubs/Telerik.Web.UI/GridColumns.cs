@@ -96,6 +96,29 @@ namespace Telerik.Web.UI
 
     public class GridBoundColumn : GridEditableColumn { }
 
+    // Its cells hold its templates: ItemTemplate in a row, EditItemTemplate in a row being edited, FilterTemplate in the filter row.
+    public class GridTemplateColumn : GridEditableColumn
+    {
+        [TemplateContainer(typeof(GridItem)), PersistenceMode(PersistenceMode.InnerProperty)]
+        public ITemplate ItemTemplate { get; set; }
+        [TemplateContainer(typeof(GridItem)), PersistenceMode(PersistenceMode.InnerProperty)]
+        public ITemplate EditItemTemplate { get; set; }
+        [TemplateContainer(typeof(GridItem)), PersistenceMode(PersistenceMode.InnerProperty)]
+        public ITemplate FilterTemplate { get; set; }
+
+        internal override void InitializeCell(TableCell cell, GridItem item)
+        {
+            GridEditableItem editable = item as GridEditableItem;
+            ITemplate template = item is GridFilteringItem ? FilterTemplate : editable == null ? null : editable.Editing ? EditItemTemplate ?? ItemTemplate : ItemTemplate;
+            if (template != null) template.InstantiateIn(cell);
+        }
+
+        internal override string CellHtml(GridItem item, RadGrid grid)
+        {
+            return item is GridHeaderItem ? base.CellHtml(item, grid) : "";
+        }
+    }
+
     public class GridEditCommandColumn : GridColumn
     {
         internal override string CellHtml(GridItem item, RadGrid grid)
@@ -123,12 +146,14 @@ namespace Telerik.Web.UI
 
     public class GridTableRow : TableRow { }
 
-    public abstract class GridItem : GridTableRow, INamingContainer
+    public abstract class GridItem : GridTableRow, INamingContainer, IDataItemContainer
     {
         protected GridItem() { ItemIndex = -1; }
         public GridTableView OwnerTableView { get; internal set; }
         public int ItemIndex { get; internal set; }
         public object DataItem { get; set; }
+        public int DataItemIndex { get { return ItemIndex; } }
+        public int DisplayIndex { get { return ItemIndex; } }
         public virtual bool IsInEditMode { get { return false; } }
         public bool Expanded { get; set; }
     }

@@ -188,7 +188,6 @@ namespace Telerik.Web.UI
             item.ID = id;
             item.OwnerTableView = master;
             item.DataItem = dataItem;
-            item.EnableViewState = false;
             if (item is GridPagerItem)
             {
                 TableCell cell = new TableCell();
@@ -234,8 +233,7 @@ namespace Telerik.Web.UI
             foreach (GridColumn c in Columns) columns.Add(new Triplet(c.CurrentFilterFunction.ToString(), c.CurrentFilterValue, c.DataType.FullName));
             foreach (GridSortExpression s in master.SortExpressions) sorts.Add(new Pair(s.FieldName, s.SortOrder.ToString()));
             foreach (GridDataItem i in Items) rows.Add(i.Values);
-            bool pagerShown = pager == null || pager.FindControl("PageSizeComboBox").Visible;
-            return new object[] { base.SaveViewState(), CurrentPageIndex, VirtualItemCount, master.EditIndex, master.IsItemInserted, columns, sorts, rows, pagerShown };
+            return new object[] { base.SaveViewState(), CurrentPageIndex, VirtualItemCount, master.EditIndex, master.IsItemInserted, columns, sorts, rows };
         }
 
         protected override void LoadViewState(object savedState)
@@ -258,8 +256,6 @@ namespace Telerik.Web.UI
                 master.SortExpressions.Add(new GridSortExpression { FieldName = (string)p.First, SortOrder = (GridSortOrder)Enum.Parse(typeof(GridSortOrder), (string)p.Second) });
             BuildItems(null, (ArrayList)state[7]);
             restored = true;
-            if (pager != null && !(bool)state[8])
-                pager.FindControl("PageSizeComboBox").Visible = pager.FindControl("ChangePageSizeLabel").Visible = false;
         }
 
         // Arguments: "<command>$<row index>", "ins" for the insert row, "Sort$<field>", "Page$<n|First|Prev|Next|Last>",

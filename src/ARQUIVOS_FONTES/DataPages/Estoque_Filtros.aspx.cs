@@ -2,7 +2,6 @@
  
 namespace zentatro.DataPages { 
 		using COMPONENTS.Data;
-		using COMPONENTS.JsonConverter;
 		using System;
 		using System.Collections;
 		using System.Data;
