@@ -80,6 +80,8 @@ namespace COMPONENTS.Data
         {
             MySqlConnection connection = new MySqlConnection(connectionString);
             connection.Open();
+            // MSSQL mode lets filters name columns in square brackets ("[ID_MAPA] = 5", Mapa_Forca_Aberto).
+            new MySqlCommand("SET SESSION sql_mode = CONCAT(@@sql_mode, ',MSSQL')", connection).ExecuteNonQuery();
             return connection;
         }
 

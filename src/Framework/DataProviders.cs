@@ -219,11 +219,12 @@ namespace zentatro.DataProviders
             });
         }
 
-        // Makes the row that FiltroAtual selects the current record.
+        // Makes the row that FiltroAtual selects the current record; that filter served the selection and leaves the grid's list whole.
         public void SelectItem(GeneralDataPage page, string gridId, Hashtable data)
         {
             GridData = data;
             DataProvider.SelectItem(0, FormPositioningEnum.First);
+            DataProvider.FiltroAtual = null;
         }
 
         // The page copies GridData into the item and validates it; a valid item is written.

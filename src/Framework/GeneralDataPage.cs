@@ -150,6 +150,12 @@ namespace zentatro.DataPages
                 AjaxPanel.ResponseScripts.Add("alert(" + HttpUtility.JavaScriptStringEncode(string.Join("\n", PageErrors.Select(error => error.Value)), true) + ");");
         }
 
+        // Sends the browser to the (first) address.
+        public void PageNavigate(params string[] urls)
+        {
+            Response.Redirect(urls[0], false);
+        }
+
         // A masked control (see Mask.SetMask) applies its mask when it loses the focus.
         public void ApplyMasks(WebControl control)
         {

@@ -12,8 +12,6 @@ using System.Web.UI.HtmlControls;
 using System.Resources;
 using System.Globalization;
 using COMPONENTS;
-using COMPONENTS.Data.Util;
-using Telerik.Web.UI.GridExcelBuilder;
 using Telerik.Reporting;
 using zentatro.DataProviders;
 using COMPONENTS.Data;
@@ -22,7 +20,7 @@ using zentatro;
 
 namespace zentatro.DataPages
 {
-    public class Mapa_Forca_Aberto : zentatro.GeneralDataPage, System.Web.SessionState.IRequiresSessionState
+    public class Mapa_Forca_Aberto : zentatro.DataPages.GeneralDataPage, System.Web.SessionState.IRequiresSessionState
     {
 		
 #region HtmlControls
