@@ -11,8 +11,6 @@ using System.Web.SessionState;
 using Telerik.Web.UI;
 using COMPONENTS.Data;
 using Telerik.Reporting;
-using Telerik.Reporting.Processing;
-using gReportGenerator.ReportImplementations;
 using zentatro.DataProviders;
 
 namespace zentatro.DataPages { 

@@ -100,13 +100,19 @@ namespace zentatro.DataPages
                 PageShow(FormPositioningEnum.First);
             }
             else
+            {
                 UpdateItemFromControl(LoadItemFromControl(false));
+                // A plain submit (the search button, or Enter in a field) shows the lists from their first page.
+                if (string.IsNullOrEmpty(Request["__EVENTTARGET"])) ResetRepeaterList();
+            }
             setGridPerm();
             base.OnLoad(e);
         }
 
         protected override void OnPreRenderComplete(EventArgs e)
         {
+            // Every postback carries __EVENTTARGET, which the pages read.
+            ClientScript.GetPostBackEventReference(this, "");
             if (ErrorLabel != null || PageErrors.Count > shownErrors) ShowErrors();
             base.OnPreRenderComplete(e);
         }
@@ -132,6 +138,7 @@ namespace zentatro.DataPages
         public virtual void GridRebind() { }
         public virtual void setGridPerm() { }
         public virtual void RefreshOnNavigation() { }
+        public virtual void ResetRepeaterList() { }
         public virtual void DeleteChildItens() { }
         public virtual GeneralDataProviderItem LoadItemFromGridControl(bool EnableValidation, string GridId) { return null; }
         public virtual GeneralGridProvider GetGridProvider(RadGrid Grid) { return null; }

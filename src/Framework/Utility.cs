@@ -1,4 +1,6 @@
 using System.Globalization;
+using System.Linq;
+using System.Text;
 using System.Threading;
 using System.Web;
 using System.Web.Security;
@@ -18,6 +20,8 @@ namespace zentatro
         {
             control.Attributes["onkeydown"] = "return TabOnEnter(event);";
         }
+
+        public static bool CheckAllowView(zentatro.DataPages.GeneralDataPage page) { return page.CanView; }
 
         // Sends a visitor who has not signed in to the sign-in page, which brings him back here; the page shows him nothing.
         public static void CheckAuthentication(System.Web.UI.Page page, bool redirectToLogin)
@@ -43,6 +47,28 @@ namespace zentatro
             TextBox textBox = control as TextBox;
             if (textBox != null) textBox.MaxLength = maxLength;
             else control.Attributes["maxlength"] = maxLength.ToString();
+        }
+
+        // A value as its mask shows it: "@!" in capitals; otherwise the digits take the mask's 9s, a NUMBER's from the right.
+        public static string ApplyMask(string value, string mask, string kind)
+        {
+            if (mask == "@!") return value.ToUpper();
+            string digits = new string(value.Where(char.IsDigit).ToArray());
+            if (digits.Length == 0) return value;
+            bool number = kind == "NUMBER";
+            if (number)
+            {
+                digits = new string(digits.Reverse().ToArray());
+                mask = new string(mask.Reverse().ToArray());
+            }
+            StringBuilder shown = new StringBuilder();
+            int next = 0;
+            foreach (char place in mask)
+            {
+                if (next == digits.Length) break;
+                shown.Append(place == '9' ? digits[next++] : place);
+            }
+            return number ? new string(shown.ToString().Reverse().ToArray()) : shown.ToString();
         }
     }
 

@@ -61,7 +61,7 @@ namespace Gcm.Tests
             foreach (Match input in Regex.Matches(Html, "<input ([^>]*)>"))
             {
                 string name = Attribute(input.Groups[1].Value, "name"), type = Attribute(input.Groups[1].Value, "type");
-                if (name != null && type != "submit" && type != "checkbox") fields[name] = Attribute(input.Groups[1].Value, "value") ?? "";
+                if (name != null && type != "submit" && type != "button" && type != "checkbox") fields[name] = Attribute(input.Groups[1].Value, "value") ?? "";
             }
             foreach (Match select in Regex.Matches(Html, "<select name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
             {
