@@ -11,7 +11,6 @@ namespace Telerik.Web.UI
     {
         public RadAjaxPanel() { ResponseScripts = new List<string>(); }
         public List<string> ResponseScripts { get; private set; }
-        public string LoadingPanelID { get; set; }
 
         protected override void RenderContents(HtmlTextWriter writer)
         {

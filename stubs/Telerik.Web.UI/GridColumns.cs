@@ -46,11 +46,7 @@ namespace Telerik.Web.UI
 
     public abstract class GridEditableColumn : GridColumn
     {
-        protected GridEditableColumn() { AllowFiltering = true; }
-
         public string DataField { get; set; }
-        public bool ReadOnly { get; set; }
-        public bool AllowFiltering { get; set; }
         public string DataFormatString { get; set; }
 
         public string GetActiveDataField() { return DataField; }
@@ -59,10 +55,10 @@ namespace Telerik.Web.UI
 
         internal override void InitializeCell(TableCell cell, GridItem item)
         {
-            if (item is GridFilteringItem && AllowFiltering)
+            if (item is GridFilteringItem)
                 cell.Controls.Add(new TextBox { ID = "FilterTextBox_" + UniqueName, Text = CurrentFilterValue });
             GridEditableItem editable = item as GridEditableItem;
-            if (editable != null && editable.Editing && !ReadOnly)
+            if (editable != null && editable.Editing)
             {
                 GridColumnEditorBase editor = CreateEditor();
                 editor.Control.ID = "TB_" + UniqueName;
@@ -85,9 +81,9 @@ namespace Telerik.Web.UI
                 GridSortExpression sort = item.OwnerTableView.SortExpressions.FirstOrDefault(s => s.FieldName == DataField);
                 return grid.Link(HeaderText, "Sort$" + DataField, null) + (sort == null ? "" : sort.SortOrder == GridSortOrder.Ascending ? "&#9650;" : "&#9660;");
             }
-            if (item is GridFilteringItem) return AllowFiltering ? grid.FilterSelect(this) : "";
+            if (item is GridFilteringItem) return grid.FilterSelect(this);
             GridEditableItem editable = item as GridEditableItem;
-            if (editable == null || (editable.Editing && !ReadOnly)) return "";
+            if (editable == null || editable.Editing) return "";
             object value = editable.Values[DataField ?? ""];
             return HttpUtility.HtmlEncode(value == null ? "" : string.IsNullOrEmpty(DataFormatString)
                 ? Convert.ToString(value, CultureInfo.CurrentCulture) : string.Format(CultureInfo.CurrentCulture, DataFormatString, value));
@@ -179,7 +175,7 @@ namespace Telerik.Web.UI
         {
             foreach (GridEditableColumn column in OwnerTableView.Columns.OfType<GridEditableColumn>())
             {
-                if (string.IsNullOrEmpty(column.DataField) || column.ReadOnly) continue;
+                if (string.IsNullOrEmpty(column.DataField)) continue;
                 GridColumnEditorBase editor = EditManager.GetColumnEditor(column.UniqueName);
                 if (!Editing) values[column.DataField] = Values[column.DataField];
                 else if (editor != null) values[column.DataField] = editor.Value;
