@@ -11,7 +11,7 @@ namespace zentatro.DataProviders
 
         // The look-ups of the grid's combos: table, value column and shown text.
         const string Groups = "tb_grupo", GroupId = "GRU_ID", GroupText = "Concat( ' ' , `GRU_DESCRICAO`)";
-        const string Subgroups = "tb_subgrupo", SubgroupId = "SUB_ID", SubgroupText = "Concat( + ' ' + cast(`SUB_ID` as char) )";
+        const string Subgroups = "tb_subgrupo", SubgroupId = "SUB_ID", SubgroupText = "Concat( ' ' , `SUB_DESCRICAO`)";
         const string Suppliers = "tb_fornecedor", SupplierId = "FOR_ID", SupplierText = "Concat( ' ' , `FOR_FANTASIA`)";
         const string Departments = "tb_departamento", DepartmentId = "DEP_ID", DepartmentText = "Concat( ' ' , `DEP_DESCRICAO`)";
 

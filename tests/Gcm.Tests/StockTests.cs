@@ -12,7 +12,7 @@ namespace Gcm.Tests
         public StockTests()
         {
             Database.Reset("tb_grupo", "1, 'FERRAMENTAS'", "2, 'ARMAMENTO'");
-            Database.Reset("tb_subgrupo", "1, 'A'");
+            Database.Reset("tb_subgrupo", "1, 'MUNICAO'");
             Database.Reset("tb_departamento", "1, 'ARMARIA'");
             Database.Reset("tb_fornecedor", Enumerable.Range(1, 12).Select(i => i + ", 'FORNECEDOR " + i.ToString("00") + "'").Concat(new[] { "13, 'TAURUS'" }).ToArray());
             Database.Reset("tb_estoque (ESTOQUE_ID, ESTOQUE_DESCRICAO, ESTOQUE_GRUPO, ESTOQUE_SUBGRUPO, ESTOQUE_FORNECEDOR, ESTOQUE_DEPARTAMENTO)",
@@ -24,6 +24,7 @@ namespace Gcm.Tests
         {
             Site site = new Site().SignIn(Page);
             Assert.Equal(new[] { "FERRAMENTAS", "ARMAMENTO", "FERRAMENTAS" }, site.Rows().Select(r => r[5]));
+            Assert.Equal(new[] { "MUNICAO", "MUNICAO", "MUNICAO" }, site.Rows().Select(r => r[6]));
             site.PostBack("Grid1", "Edit$0");
             Assert.Equal("1", site.Fields()["Grid1$r0$GridColumn3_ComboBox$value"]);
             site.PostBack("Grid1", "Update$0", new Dictionary<string, string> { { "Grid1$r0$GridColumn3_ComboBox$value", "2" } });

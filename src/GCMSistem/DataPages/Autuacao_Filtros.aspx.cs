@@ -945,7 +945,7 @@ public string AUT_CNPJField="";
             case "Grid1":
               try{
                     if (GetGridProvider(Grid).DataProvider.FiltroAtual != null && GetGridProvider(Grid).DataProvider.FiltroAtual.Trim().Length > 0)
-                            GetGridProvider(Grid).DataProvider.FiltroAtual = "(" + GetGridProvider (Grid).DataProvider.FiltroAtual + ") AND (" + FiltroCondicional() + ")";
+                            GetGridProvider(Grid).DataProvider.FiltroAtual = "(" + GetGridProvider (Grid).DataProvider.FiltroAtual + ")" + (FiltroCondicional() == "" ? "" : " AND (" + FiltroCondicional() + ")");
                     else
                             GetGridProvider (Grid).DataProvider.FiltroAtual =  FiltroCondicional();
                  } catch {
