@@ -24,7 +24,7 @@ using Mask = zentatro.Mask;
 namespace zentatro.DataPages
 {
 ///<summary>
-///Page class for DataWiev Autuacao_Filtros.
+///Page class for DataView Autuacao_Filtros.
 ///</summary>
 public class Autuacao_Filtros : zentatro.DataPages.GeneralDataPage, System.Web.SessionState.IRequiresSessionState {
 	
@@ -237,7 +237,7 @@ public string AUT_CNPJField="";
 		base.OnInit(e);
 	}
 
-	#region "Fill ot Refresh Controls"
+	#region "Fill or Refresh Controls"
 
 	public void FillOrRefreshControls() {
 		
@@ -498,30 +498,30 @@ public string AUT_CNPJField="";
 		GeneralDataProviderItem Item = null;
 		switch (GridId) {
 			case "Grid1":
-				if(((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).DataProvider.Item == null)
+				if(this.PageProvider.tb_autuacao_Grid_Grid1Provider.DataProvider.Item == null)
 					Item = PageProvider.tb_autuacao_Grid_Grid1Provider.GetDataProviderItem();
 				else
-					Item = ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).DataProvider.Item;
-				((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).RaiseSetRelationFields(this.PageProvider.tb_autuacao_Grid_Grid1Provider, Item);
-				Item.SetFieldValue(Item["NUM_AUTO"], ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).GridData["NUM_AUTO"]);
-				Item.SetFieldValue(Item["DATA"], ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).GridData["DATA"]);
-				Item.SetFieldValue(Item["HORARIO"], ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).GridData["HORARIO"]);
-				Item.SetFieldValue(Item["TIPO_ESTABELECIMENTO"], ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).GridData["TIPO_ESTABELECIMENTO"]);
-				Item.SetFieldValue(Item["ESTABELECIMENTO"], ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).GridData["ESTABELECIMENTO"]);
-				Item.SetFieldValue(Item["PROPRIETARIO"], ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).GridData["PROPRIETARIO"]);
-				Item.SetFieldValue(Item["CNPJ"], ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).GridData["CNPJ"]);
-				Item.SetFieldValue(Item["CPF"], ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).GridData["CPF"]);
-				Item.SetFieldValue(Item["TIPO_LOGRADOURO"], ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).GridData["TIPO_LOGRADOURO"]);
-				Item.SetFieldValue(Item["LOGRADOURO"], ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).GridData["LOGRADOURO"]);
-				Item.SetFieldValue(Item["N_"], ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).GridData["Nº"]);
-				Item.SetFieldValue(Item["BAIRRO"], ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).GridData["BAIRRO"]);
-				Item.SetFieldValue(Item["CIDADE"], ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).GridData["CIDADE"]);
-				Item.SetFieldValue(Item["CEP"], ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).GridData["CEP"]);
-				Item.SetFieldValue(Item["UF"], ((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).GridData["UF"]);
+					Item = this.PageProvider.tb_autuacao_Grid_Grid1Provider.DataProvider.Item;
+				this.PageProvider.tb_autuacao_Grid_Grid1Provider.RaiseSetRelationFields(this.PageProvider.tb_autuacao_Grid_Grid1Provider, Item);
+				Item.SetFieldValue(Item["NUM_AUTO"], this.PageProvider.tb_autuacao_Grid_Grid1Provider.GridData["NUM_AUTO"]);
+				Item.SetFieldValue(Item["DATA"], this.PageProvider.tb_autuacao_Grid_Grid1Provider.GridData["DATA"]);
+				Item.SetFieldValue(Item["HORARIO"], this.PageProvider.tb_autuacao_Grid_Grid1Provider.GridData["HORARIO"]);
+				Item.SetFieldValue(Item["TIPO_ESTABELECIMENTO"], this.PageProvider.tb_autuacao_Grid_Grid1Provider.GridData["TIPO_ESTABELECIMENTO"]);
+				Item.SetFieldValue(Item["ESTABELECIMENTO"], this.PageProvider.tb_autuacao_Grid_Grid1Provider.GridData["ESTABELECIMENTO"]);
+				Item.SetFieldValue(Item["PROPRIETARIO"], this.PageProvider.tb_autuacao_Grid_Grid1Provider.GridData["PROPRIETARIO"]);
+				Item.SetFieldValue(Item["CNPJ"], this.PageProvider.tb_autuacao_Grid_Grid1Provider.GridData["CNPJ"]);
+				Item.SetFieldValue(Item["CPF"], this.PageProvider.tb_autuacao_Grid_Grid1Provider.GridData["CPF"]);
+				Item.SetFieldValue(Item["TIPO_LOGRADOURO"], this.PageProvider.tb_autuacao_Grid_Grid1Provider.GridData["TIPO_LOGRADOURO"]);
+				Item.SetFieldValue(Item["LOGRADOURO"], this.PageProvider.tb_autuacao_Grid_Grid1Provider.GridData["LOGRADOURO"]);
+				Item.SetFieldValue(Item["N_"], this.PageProvider.tb_autuacao_Grid_Grid1Provider.GridData["Nº"]);
+				Item.SetFieldValue(Item["BAIRRO"], this.PageProvider.tb_autuacao_Grid_Grid1Provider.GridData["BAIRRO"]);
+				Item.SetFieldValue(Item["CIDADE"], this.PageProvider.tb_autuacao_Grid_Grid1Provider.GridData["CIDADE"]);
+				Item.SetFieldValue(Item["CEP"], this.PageProvider.tb_autuacao_Grid_Grid1Provider.GridData["CEP"]);
+				Item.SetFieldValue(Item["UF"], this.PageProvider.tb_autuacao_Grid_Grid1Provider.GridData["UF"]);
 				
-				((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).InitializeAlias(Item);
+				this.PageProvider.tb_autuacao_Grid_Grid1Provider.InitializeAlias(Item);
 				if (EnableValidation)
-					((GeneralGridProvider) this.PageProvider.tb_autuacao_Grid_Grid1Provider).Validate(Item);
+					this.PageProvider.tb_autuacao_Grid_Grid1Provider.Validate(Item);
 				
 				break;
 		}
@@ -556,7 +556,6 @@ public string AUT_CNPJField="";
 				}
 			}
 			
-			GridEditableItem EditedItem = (GridEditableItem) e.Item;
 			TextBox Editor;
 			
 			Editor = ((e.Item as GridEditableItem).EditManager.GetColumnEditor("GridColumn3") as GridTextBoxColumnEditor).TextBoxControl;
@@ -565,12 +564,12 @@ public string AUT_CNPJField="";
 			Editor.Attributes.Add("onblur", "OnMaskBlur();");
 			Editor.Attributes.Add("isGrid", "true");
 				ApplyMasks(Editor);
-			var c2 = ((e.Item as GridEditableItem).EditManager.GetColumnEditor("GridColumn4") as GridDateTimeColumnEditor);
-			(c2.PickerControl as RadDatePicker).Width = 78;
-			Mask.SetMask((c2.PickerControl as RadDatePicker).DateInput, "dd/MM/yy", 8, false);
-			(c2.PickerControl as RadDatePicker).DateInput.Attributes.Add("onblur", "OnMaskBlur();");
-			(c2.PickerControl as RadDatePicker).DateInput.Attributes.Add("isGrid", "true");
-			ApplyMasks((c2.PickerControl as RadDatePicker).DateInput);
+			var dateEditor = ((e.Item as GridEditableItem).EditManager.GetColumnEditor("GridColumn4") as GridDateTimeColumnEditor);
+			dateEditor.PickerControl.Width = 78;
+			Mask.SetMask(dateEditor.PickerControl.DateInput, "dd/MM/yy", 8, false);
+			dateEditor.PickerControl.DateInput.Attributes.Add("onblur", "OnMaskBlur();");
+			dateEditor.PickerControl.DateInput.Attributes.Add("isGrid", "true");
+			ApplyMasks(dateEditor.PickerControl.DateInput);
 			
 			Editor = ((e.Item as GridEditableItem).EditManager.GetColumnEditor("GridColumn2") as GridTextBoxColumnEditor).TextBoxControl;
 			Editor.Width = 78;
@@ -845,8 +844,8 @@ public string AUT_CNPJField="";
 	protected void Grid_UpdateCommand(object source, GridCommandEventArgs e) {
 		GridEditableItem editedItem = ((GridEditableItem)e.Item);
 		RadGrid Grid = (RadGrid)source;
-		Tuple<Hashtable, Hashtable> t = FillGridValues(editedItem, Grid);
-		this.GetGridProvider(Grid).UpdateItem(this, Grid.ID, DefineGridInsertValues(Grid.ID, t.Item1), t.Item2);
+		Tuple<Hashtable, Hashtable> Values = FillGridValues(editedItem, Grid);
+		this.GetGridProvider(Grid).UpdateItem(this, Grid.ID, DefineGridInsertValues(Grid.ID, Values.Item1), Values.Item2);
 
 		if (this.GetGridProvider(Grid).PageErrors != null) {
 			e.Canceled = true;
@@ -894,10 +893,10 @@ public string AUT_CNPJField="";
 	}
 	
 	public void DeleteGrid(RadGrid Grid, bool DeleteAllItems, GridEditableItem SingleItem) {
-		int Count = 0;    
+		int ItemIndex = 0;    
 		
 		if (!DeleteAllItems)
-			Count = SingleItem.ItemIndex;
+			ItemIndex = SingleItem.ItemIndex;
 		else {
 			Grid.DataSource = null;
 			Grid.CurrentPageIndex = 0;
@@ -905,11 +904,10 @@ public string AUT_CNPJField="";
 		}
 		
 		while ((Grid.Items.Count != 0) && PageErrors.Count == 0) {
-			for(int j = Count; Grid.MasterTableView.Items.Count > j; j++) {
-				string GridId = Grid.ID; 
+			for(int j = ItemIndex; Grid.MasterTableView.Items.Count > j; j++) {
 				
-				Tuple<Hashtable, Hashtable> t = FillGridValues(Grid.MasterTableView.Items[j], Grid);
-				this.GetGridProvider(Grid).DeleteItem(this, Grid.ID, t.Item1, t.Item2);
+				Tuple<Hashtable, Hashtable> Values = FillGridValues(Grid.MasterTableView.Items[j], Grid);
+				this.GetGridProvider(Grid).DeleteItem(this, Grid.ID, Values.Item1, Values.Item2);
 				if (this.GetGridProvider(Grid).PageErrors != null) PageErrors.Add(this.GetGridProvider(Grid).PageErrors);
 				if (!DeleteAllItems)
 					break;
@@ -924,19 +922,19 @@ public string AUT_CNPJField="";
 	}
 		
 	private Tuple<Hashtable, Hashtable> FillGridValues(GridEditableItem editableItem, RadGrid Grid) {
-		Hashtable keys = new Hashtable();
-		editableItem.OwnerTableView.ExtractValuesFromItem(keys, editableItem);
-		Hashtable complete = keys.Clone() as Hashtable;
+		Hashtable Values = new Hashtable();
+		editableItem.OwnerTableView.ExtractValuesFromItem(Values, editableItem);
+		Hashtable GridValues = Values.Clone() as Hashtable;
 		foreach (string key in Grid.MasterTableView.DataKeyNames) {
 			var dict = GetGridProvider(Grid).DataProvider.Item.Fields;
 			string columnName = dict.Where(f => f.Value.Name == key).Select(f => f.Key).FirstOrDefault();
-			if (!keys.ContainsKey(key)) keys.Add(key, editableItem.GetDataKeyValue(key));
-			if (!complete.ContainsKey(columnName))
-				complete.Add(columnName, editableItem.GetDataKeyValue(key));
+			if (!Values.ContainsKey(key)) Values.Add(key, editableItem.GetDataKeyValue(key));
+			if (!GridValues.ContainsKey(columnName))
+				GridValues.Add(columnName, editableItem.GetDataKeyValue(key));
 			else
-				complete[columnName] = editableItem.GetDataKeyValue(key);
+				GridValues[columnName] = editableItem.GetDataKeyValue(key);
 		}
-		return new Tuple<Hashtable, Hashtable>(keys, complete);
+		return new Tuple<Hashtable, Hashtable>(Values, GridValues);
 	}
 	
 	private void InitializeGridData(RadGrid Grid) {

@@ -214,7 +214,7 @@ public override GeneralDataProviderItem LoadItemFromControl(bool EnableValidatio
 
         if (PageState == FormStateEnum.Insert)
         {
-            FillAuxiliarTables(); // Valores default de tabelas auxliares
+            FillAuxiliarTables(); // Valores default de tabelas auxiliares
         }
 
         PageProvider.Validate(item);
@@ -388,7 +388,7 @@ public override void ExecuteServerCommandRequest(string CommandName, string Targ
     ExecuteLocalCommandRequest(CommandName, TargetName, Parameters);
 }
 #endregion
-//Função que irá preparar o regstro par atualização
+//Função que irá preparar o registro para atualização
 public override GeneralDataProviderItem LoadItemFromGridControl(bool EnableValidation, string GridId)        
 {
     GeneralDataProviderItem item = null;
@@ -911,7 +911,7 @@ private Tuple<Hashtable, Hashtable> FillGridValues(GridEditableItem editableItem
     foreach (string key in Grid.MasterTableView.DataKeyNames)
     {
         
-        string CollumnName = GetGridProvider(Grid).DataProvider.Item.Fields
+        string columnName = GetGridProvider(Grid).DataProvider.Item.Fields
             .Where(f => f.Value.Name == key)
             .Select(f => f.Key)
             .FirstOrDefault();
@@ -921,13 +921,13 @@ private Tuple<Hashtable, Hashtable> FillGridValues(GridEditableItem editableItem
         if (!Values.ContainsKey(key))
             Values.Add(key, editableItem.GetDataKeyValue(key));
 
-        if (!GridValues.ContainsKey(CollumnName))
+        if (!GridValues.ContainsKey(columnName))
         {
-            GridValues.Add(CollumnName, editableItem.GetDataKeyValue(key));
+            GridValues.Add(columnName, editableItem.GetDataKeyValue(key));
         }
         else
         {
-            GridValues[CollumnName] = editableItem.GetDataKeyValue(key);
+            GridValues[columnName] = editableItem.GetDataKeyValue(key);
         }
     }
 

@@ -358,66 +358,66 @@ namespace zentatro.DataPages {
 					}
 				}
 				GridEditableItem item = (GridEditableItem)e.Item;
-				TextBox TextBox1 = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn1")).TextBoxControl;
-				TextBox1.Width = Unit.Pixel(28);
-				Mask.SetMask(TextBox1, "9.999.999.999.999.999.999", 25, true);
-				TextBox1.Attributes.Add("onblur", "OnMaskBlur();");
-				TextBox1.Attributes.Add("isGrid", "true");
-				ApplyMasks(TextBox1);
-				TextBox1 = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn2")).TextBoxControl;
-				TextBox1.Width = Unit.Pixel(78);
-				Mask.SetMask(TextBox1, "9.999.999.999.999.999.999", 25, true);
-				TextBox1.Attributes.Add("onblur", "OnMaskBlur();");
-				TextBox1.Attributes.Add("isGrid", "true");
-				ApplyMasks(TextBox1);
-				TextBox1 = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn3")).TextBoxControl;
-				TextBox1.Width = Unit.Pixel(78);
-				Mask.SetMask(TextBox1, "@!", 10, false);
-				TextBox1.Attributes.Add("onblur", "OnMaskBlur();");
-				TextBox1.Attributes.Add("isGrid", "true");
-				ApplyMasks(TextBox1);
-				TextBox1 = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn5")).TextBoxControl;
-				TextBox1.Width = Unit.Pixel(78);
-				Mask.SetMask(TextBox1, "9.999.999.999.999.999.999", 25, true);
-				TextBox1.Attributes.Add("onblur", "OnMaskBlur();");
-				TextBox1.Attributes.Add("isGrid", "true");
-				ApplyMasks(TextBox1);
-				TextBox1 = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn6")).TextBoxControl;
-				TextBox1.Width = Unit.Pixel(78);
-				Mask.SetMask(TextBox1, "@!", 72, false);
-				TextBox1.Attributes.Add("onblur", "OnMaskBlur();");
-				TextBox1.Attributes.Add("isGrid", "true");
-				ApplyMasks(TextBox1);
-				TextBox1 = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn7")).TextBoxControl;
-				TextBox1.Width = Unit.Pixel(78);
-				Mask.SetMask(TextBox1, "@!", 60, false);
-				TextBox1.Attributes.Add("onblur", "OnMaskBlur();");
-				TextBox1.Attributes.Add("isGrid", "true");
-				ApplyMasks(TextBox1);
-				TextBox1 = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn8")).TextBoxControl;
-				TextBox1.Width = Unit.Pixel(78);
-				Mask.SetMask(TextBox1, "@!", 10, false);
-				TextBox1.Attributes.Add("onblur", "OnMaskBlur();");
-				TextBox1.Attributes.Add("isGrid", "true");
-				ApplyMasks(TextBox1);
-				TextBox1 = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn9")).TextBoxControl;
-				TextBox1.Width = Unit.Pixel(78);
-				Mask.SetMask(TextBox1, "@!", 10, false);
-				TextBox1.Attributes.Add("onblur", "OnMaskBlur();");
-				TextBox1.Attributes.Add("isGrid", "true");
-				ApplyMasks(TextBox1);
-				RadDatePicker RadDatePicker1 = (RadDatePicker)((GridDateTimeColumnEditor)item.EditManager.GetColumnEditor("GridColumn10")).PickerControl;
-				RadDatePicker1.Width = Unit.Pixel(78);
-				Mask.SetMask(RadDatePicker1.DateInput, "dd/MM/yy", 8, false);
-				RadDatePicker1.DateInput.Attributes.Add("onblur", "OnMaskBlur();");
-				RadDatePicker1.DateInput.Attributes.Add("isGrid", "true");
-				ApplyMasks(RadDatePicker1.DateInput);
-				RadDatePicker1 = (RadDatePicker)((GridDateTimeColumnEditor)item.EditManager.GetColumnEditor("GridColumn11")).PickerControl;
-				RadDatePicker1.Width = Unit.Pixel(78);
-				Mask.SetMask(RadDatePicker1.DateInput, "dd/MM/yy", 8, false);
-				RadDatePicker1.DateInput.Attributes.Add("onblur", "OnMaskBlur();");
-				RadDatePicker1.DateInput.Attributes.Add("isGrid", "true");
-				ApplyMasks(RadDatePicker1.DateInput);
+				TextBox textbox = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn1")).TextBoxControl;
+				textbox.Width = Unit.Pixel(28);
+				Mask.SetMask(textbox, "9.999.999.999.999.999.999", 25, true);
+				textbox.Attributes.Add("onblur", "OnMaskBlur();");
+				textbox.Attributes.Add("isGrid", "true");
+				ApplyMasks(textbox);
+				textbox = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn2")).TextBoxControl;
+				textbox.Width = Unit.Pixel(78);
+				Mask.SetMask(textbox, "9.999.999.999.999.999.999", 25, true);
+				textbox.Attributes.Add("onblur", "OnMaskBlur();");
+				textbox.Attributes.Add("isGrid", "true");
+				ApplyMasks(textbox);
+				textbox = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn3")).TextBoxControl;
+				textbox.Width = Unit.Pixel(78);
+				Mask.SetMask(textbox, "@!", 10, false);
+				textbox.Attributes.Add("onblur", "OnMaskBlur();");
+				textbox.Attributes.Add("isGrid", "true");
+				ApplyMasks(textbox);
+				textbox = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn5")).TextBoxControl;
+				textbox.Width = Unit.Pixel(78);
+				Mask.SetMask(textbox, "9.999.999.999.999.999.999", 25, true);
+				textbox.Attributes.Add("onblur", "OnMaskBlur();");
+				textbox.Attributes.Add("isGrid", "true");
+				ApplyMasks(textbox);
+				textbox = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn6")).TextBoxControl;
+				textbox.Width = Unit.Pixel(78);
+				Mask.SetMask(textbox, "@!", 72, false);
+				textbox.Attributes.Add("onblur", "OnMaskBlur();");
+				textbox.Attributes.Add("isGrid", "true");
+				ApplyMasks(textbox);
+				textbox = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn7")).TextBoxControl;
+				textbox.Width = Unit.Pixel(78);
+				Mask.SetMask(textbox, "@!", 60, false);
+				textbox.Attributes.Add("onblur", "OnMaskBlur();");
+				textbox.Attributes.Add("isGrid", "true");
+				ApplyMasks(textbox);
+				textbox = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn8")).TextBoxControl;
+				textbox.Width = Unit.Pixel(78);
+				Mask.SetMask(textbox, "@!", 10, false);
+				textbox.Attributes.Add("onblur", "OnMaskBlur();");
+				textbox.Attributes.Add("isGrid", "true");
+				ApplyMasks(textbox);
+				textbox = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn9")).TextBoxControl;
+				textbox.Width = Unit.Pixel(78);
+				Mask.SetMask(textbox, "@!", 10, false);
+				textbox.Attributes.Add("onblur", "OnMaskBlur();");
+				textbox.Attributes.Add("isGrid", "true");
+				ApplyMasks(textbox);
+				RadDatePicker datePicker = ((GridDateTimeColumnEditor)item.EditManager.GetColumnEditor("GridColumn10")).PickerControl;
+				datePicker.Width = Unit.Pixel(78);
+				Mask.SetMask(datePicker.DateInput, "dd/MM/yy", 8, false);
+				datePicker.DateInput.Attributes.Add("onblur", "OnMaskBlur();");
+				datePicker.DateInput.Attributes.Add("isGrid", "true");
+				ApplyMasks(datePicker.DateInput);
+				datePicker = ((GridDateTimeColumnEditor)item.EditManager.GetColumnEditor("GridColumn11")).PickerControl;
+				datePicker.Width = Unit.Pixel(78);
+				Mask.SetMask(datePicker.DateInput, "dd/MM/yy", 8, false);
+				datePicker.DateInput.Attributes.Add("onblur", "OnMaskBlur();");
+				datePicker.DateInput.Attributes.Add("isGrid", "true");
+				ApplyMasks(datePicker.DateInput);
 				GridItemCreatedFinished(sender, e);
 			}
 		}
@@ -495,70 +495,70 @@ namespace zentatro.DataPages {
 									filtroWhere += " AND ";
 								}
 								string columnName = ((GridEditableColumn)column).GetActiveDataField();
-								filtroWhere += Dao.PoeColAspas(columnName) + " LIKE " + Dao.ToSql("%" + column.CurrentFilterValue + "%", ReplaceDataType((((GridColumn)(GridEditableColumn)column).DataType).Name));
+								filtroWhere += Dao.PoeColAspas(columnName) + " LIKE " + Dao.ToSql("%" + column.CurrentFilterValue + "%", ReplaceDataType((((GridEditableColumn)column).DataType).Name));
 							   break;
 							case "DoesNotContain":
 								if (!string.IsNullOrEmpty(filtroWhere)){
 									filtroWhere += " AND ";
 								}
 								columnName = ((GridEditableColumn)column).GetActiveDataField();
-								filtroWhere += Dao.PoeColAspas(columnName) + " NOT LIKE " + Dao.ToSql("%" + column.CurrentFilterValue + "%", ReplaceDataType((((GridColumn)(GridEditableColumn)column).DataType).Name));
+								filtroWhere += Dao.PoeColAspas(columnName) + " NOT LIKE " + Dao.ToSql("%" + column.CurrentFilterValue + "%", ReplaceDataType((((GridEditableColumn)column).DataType).Name));
 							   break;
 							case "StartsWith":
 								if (!string.IsNullOrEmpty(filtroWhere)){
 									filtroWhere += " AND ";
 								}
 								columnName = ((GridEditableColumn)column).GetActiveDataField();
-								filtroWhere += Dao.PoeColAspas(columnName) + " LIKE " + Dao.ToSql(column.CurrentFilterValue + "%", ReplaceDataType((((GridColumn)(GridEditableColumn)column).DataType).Name));
+								filtroWhere += Dao.PoeColAspas(columnName) + " LIKE " + Dao.ToSql(column.CurrentFilterValue + "%", ReplaceDataType((((GridEditableColumn)column).DataType).Name));
 							   break;
 							case "EndsWith":
 								if (!string.IsNullOrEmpty(filtroWhere)){
 									filtroWhere += " AND ";
 								}
 								columnName = ((GridEditableColumn)column).GetActiveDataField();
-								filtroWhere += Dao.PoeColAspas(columnName) + " LIKE " + Dao.ToSql("%" + column.CurrentFilterValue, ReplaceDataType((((GridColumn)(GridEditableColumn)column).DataType).Name));
+								filtroWhere += Dao.PoeColAspas(columnName) + " LIKE " + Dao.ToSql("%" + column.CurrentFilterValue, ReplaceDataType((((GridEditableColumn)column).DataType).Name));
 							   break;
 							case "EqualTo":
 								if (!string.IsNullOrEmpty(filtroWhere)){
 									filtroWhere += " AND ";
 								}
 								columnName = ((GridEditableColumn)column).GetActiveDataField();
-								filtroWhere += Dao.PoeColAspas(columnName) + " = " + Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((((GridColumn)(GridEditableColumn)column).DataType).Name));
+								filtroWhere += Dao.PoeColAspas(columnName) + " = " + Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((((GridEditableColumn)column).DataType).Name));
 							   break;
 							case "NotEqualTo":
 								if (!string.IsNullOrEmpty(filtroWhere)){
 									filtroWhere += " AND ";
 								}
 								columnName = ((GridEditableColumn)column).GetActiveDataField();
-								filtroWhere += "Not " + columnName + " = " + Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((((GridColumn)(GridEditableColumn)column).DataType).Name));
+								filtroWhere += "Not " + columnName + " = " + Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((((GridEditableColumn)column).DataType).Name));
 							   break;
 							case "GreaterThan":
 								if (!string.IsNullOrEmpty(filtroWhere)){
 									filtroWhere += " AND ";
 								}
 								columnName = ((GridEditableColumn)column).GetActiveDataField();
-								filtroWhere += columnName + " > " + Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((((GridColumn)(GridEditableColumn)column).DataType).Name));
+								filtroWhere += columnName + " > " + Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((((GridEditableColumn)column).DataType).Name));
 							   break;
 							case "LessThan":
 								if (!string.IsNullOrEmpty(filtroWhere)){
 									filtroWhere += " AND ";
 								}
 								columnName = ((GridEditableColumn)column).GetActiveDataField();
-								filtroWhere += columnName + " < " + Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((((GridColumn)(GridEditableColumn)column).DataType).Name));
+								filtroWhere += columnName + " < " + Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((((GridEditableColumn)column).DataType).Name));
 							   break;
 							case "GreaterThanOrEqualTo":
 								if (!string.IsNullOrEmpty(filtroWhere)){
 									filtroWhere += " AND ";
 								}
 								columnName = ((GridEditableColumn)column).GetActiveDataField();
-								filtroWhere += columnName + " >= " + Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((((GridColumn)(GridEditableColumn)column).DataType).Name));
+								filtroWhere += columnName + " >= " + Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((((GridEditableColumn)column).DataType).Name));
 							   break;
 							case "LessThanOrEqualTo":
 								if (!string.IsNullOrEmpty(filtroWhere)){
 									filtroWhere += " AND ";
 								}
 								columnName = ((GridEditableColumn)column).GetActiveDataField();
-								filtroWhere += columnName + " <= " + Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((((GridColumn)(GridEditableColumn)column).DataType).Name));
+								filtroWhere += columnName + " <= " + Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((((GridEditableColumn)column).DataType).Name));
 							   break;
 							case "IsEmpty":
 								if (!string.IsNullOrEmpty(filtroWhere)){
@@ -604,7 +604,7 @@ namespace zentatro.DataPages {
 				}
 				GetGridProvider(grid).DataProvider.OrderBy = strOrder.Remove(strOrder.Length-2);
 			}
-			grid.DataSource = GetGridProvider(grid).DataProvider.SelectItems((int)grid.CurrentPageIndex, (int)grid.PageSize, out countItems);
+			grid.DataSource = GetGridProvider(grid).DataProvider.SelectItems(grid.CurrentPageIndex, grid.PageSize, out countItems);
 			grid.VirtualItemCount = countItems;
 		}
 
@@ -615,7 +615,7 @@ namespace zentatro.DataPages {
 			GridEditableItem editableItem = (GridEditableItem)e.Item;
 			RadGrid Grid = (RadGrid)source;
 			var GridValues = FillGridValues(editableItem, Grid);
-			GetGridProvider(Grid).UpdateItem(this, ((Control)Grid).ID, DefineGridInsertValues(((Control)Grid).ID, GridValues.Item1), GridValues.Item2);
+			GetGridProvider(Grid).UpdateItem(this, Grid.ID, DefineGridInsertValues(Grid.ID, GridValues.Item1), GridValues.Item2);
 			if(GetGridProvider(Grid).PageErrors != null){
 				e.Canceled = true;
 				PageErrors.Add(GetGridProvider(Grid).PageErrors);
@@ -635,7 +635,7 @@ namespace zentatro.DataPages {
 			RadGrid Grid = (RadGrid)source;
 			Hashtable newValues = new Hashtable();
 			e.Item.OwnerTableView.ExtractValuesFromItem(newValues, editableItem);
-			GetGridProvider(Grid).InsertItem(this, ((Control)Grid).ID, DefineGridInsertValues(((Control)Grid).ID, newValues));
+			GetGridProvider(Grid).InsertItem(this, Grid.ID, DefineGridInsertValues(Grid.ID, newValues));
 			if(GetGridProvider(Grid).PageErrors != null) {
 				e.Canceled = true;
 				PageErrors.Add(GetGridProvider(Grid).PageErrors);
@@ -670,9 +670,8 @@ namespace zentatro.DataPages {
 			}
 			while(Grid.Items.Count != 0 && PageErrors.Count == 0) {
 				for(int i = index; Grid.MasterTableView.Items.Count > i; i++) {
-					string gridName = Grid.ID;
 					var GridValues = FillGridValues(Grid.MasterTableView.Items[i], Grid);
-					GetGridProvider(Grid).DeleteItem(this, ((Control)Grid).ID , GridValues.Item1, GridValues.Item2);
+					GetGridProvider(Grid).DeleteItem(this, Grid.ID , GridValues.Item1, GridValues.Item2);
 					if(GetGridProvider(Grid).PageErrors != null) PageErrors.Add(GetGridProvider(Grid).PageErrors);
 					if(!DeleteAllItems) break;
 				}
@@ -716,7 +715,7 @@ namespace zentatro.DataPages {
 		}
 
 		public override GeneralGridProvider GetGridProvider(RadGrid Grid) {
-			switch (((Control)Grid).ID) {
+			switch (Grid.ID) {
 				case "Grid1":
 					return PageProvider.registro_ocorrencias_Grid_Grid1Provider;
 			}

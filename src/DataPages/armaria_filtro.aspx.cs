@@ -1020,17 +1020,15 @@ namespace zentatro.DataPages
         Grid.Rebind();
       }
 
-      string key;
       Tuple<Hashtable, Hashtable> gridData;
 
       while (Grid.Items.Count != 0 && PageErrors.Count == 0)
       {
 
-        for (int itens = i; Grid.MasterTableView.Items.Count > itens; itens++)
+        for (int j = i; Grid.MasterTableView.Items.Count > j; j++)
         {
-          key = Grid.ID;
 
-          gridData = this.FillGridValues(Grid.MasterTableView.Items[itens], Grid);
+          gridData = this.FillGridValues(Grid.MasterTableView.Items[j], Grid);
 
           this.GetGridProvider(Grid).DeleteItem(this, Grid.ID, gridData.Item1, gridData.Item2);
 
