@@ -389,13 +389,13 @@ public class Estoque_Filtros : GeneralDataPage, System.Web.SessionState.IRequire
 
 			try{	
 				try {
-					var page = new String[] { "../RELATORIOS/rel_estoque.aspx" };
+					var nextUrls = new String[] { "../RELATORIOS/rel_estoque.aspx" };
 
-					foreach (var item in page) {
+					foreach (var nextUrl in nextUrls) {
 						if (IsPostBack) {
-							AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + item + "','WindowHome', { Modal: true, Center: true });");
+							AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + nextUrl + "','WindowHome', { Modal: true, Center: true });");
 						} else {
-							ClientScript.RegisterStartupScript(GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + item + "','WindowHome', { Modal: true, Center: true });</script>");
+							ClientScript.RegisterStartupScript(GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + nextUrl + "','WindowHome', { Modal: true, Center: true });</script>");
 						}
 					}
 				} catch (Exception) {
@@ -931,7 +931,7 @@ public class Estoque_Filtros : GeneralDataPage, System.Web.SessionState.IRequire
 		GridEditableItem editableItem = (GridEditableItem)e.Item;
 		RadGrid Grid = (RadGrid)source;
 		var newValues = new System.Collections.Hashtable();
-		e.Item.OwnerTableView.ExtractValuesFromItem((System.Collections.IDictionary)newValues, editableItem);
+		e.Item.OwnerTableView.ExtractValuesFromItem(newValues, editableItem);
 		
 		FillGridComboValues(Grid.ID, newValues, e.Item);
 		
@@ -1000,7 +1000,7 @@ public class Estoque_Filtros : GeneralDataPage, System.Web.SessionState.IRequire
 	private Tuple<System.Collections.Hashtable, System.Collections.Hashtable> FillGridValues(GridEditableItem editableItem, RadGrid Grid){
 
 		System.Collections.Hashtable newValues = new System.Collections.Hashtable();
-		editableItem.OwnerTableView.ExtractValuesFromItem((System.Collections.IDictionary)newValues, editableItem);
+		editableItem.OwnerTableView.ExtractValuesFromItem(newValues, editableItem);
 		System.Collections.Hashtable searchValues = (System.Collections.Hashtable)newValues.Clone();
 
 		foreach (string key in Grid.MasterTableView.DataKeyNames) {
@@ -1026,13 +1026,13 @@ public class Estoque_Filtros : GeneralDataPage, System.Web.SessionState.IRequire
 
 
 	protected void ___Grid1_GridColumn3_ComboBox_OnItemsRequested(object sender, RadComboBoxItemsRequestedEventArgs e) {
-		var allowFilterPair = ((IDictionary<string, object>)e.Context).FirstOrDefault(c => c.Key == "AllowFilter");
+		var allowFilterPair = e.Context.FirstOrDefault(c => c.Key == "AllowFilter");
 		Boolean AllowFilter = false;
 		if (allowFilterPair.Value != null) AllowFilter = Convert.ToBoolean(allowFilterPair.Value);
-		var isRefreshPair = ((IDictionary<string, object>)e.Context).FirstOrDefault(c => c.Key == "IsRefresh");
+		var isRefreshPair = e.Context.FirstOrDefault(c => c.Key == "IsRefresh");
 		Boolean IsRefresh = false;
 		if (isRefreshPair.Value != null) IsRefresh = Convert.ToBoolean(isRefreshPair.Value);
-		int ItemsCount = Convert.ToInt32(((IDictionary<string, object>)e.Context)["ItemsCount"]);
+		int ItemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
 
 		RadComboBoxItem item = new RadComboBoxItem("Todos");	
 		item.Font.Bold = true;
@@ -1044,13 +1044,13 @@ public class Estoque_Filtros : GeneralDataPage, System.Web.SessionState.IRequire
 
 
 	protected void ___Grid1_GridColumn4_ComboBox_OnItemsRequested(object sender, RadComboBoxItemsRequestedEventArgs e) {
-		var allowFilterPair = ((IDictionary<string, object>)e.Context).FirstOrDefault(c => c.Key == "AllowFilter");
+		var allowFilterPair = e.Context.FirstOrDefault(c => c.Key == "AllowFilter");
 		Boolean AllowFilter = false;
 		if (allowFilterPair.Value != null) AllowFilter = Convert.ToBoolean(allowFilterPair.Value);
-		var isRefreshPair = ((IDictionary<string, object>)e.Context).FirstOrDefault(c => c.Key == "IsRefresh");
+		var isRefreshPair = e.Context.FirstOrDefault(c => c.Key == "IsRefresh");
 		Boolean IsRefresh = false;
 		if (isRefreshPair.Value != null) IsRefresh = Convert.ToBoolean(isRefreshPair.Value);
-		int ItemsCount = Convert.ToInt32(((IDictionary<string, object>)e.Context)["ItemsCount"]);
+		int ItemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
 
 		RadComboBoxItem item = new RadComboBoxItem("Todos");	
 		item.Font.Bold = true;
@@ -1062,13 +1062,13 @@ public class Estoque_Filtros : GeneralDataPage, System.Web.SessionState.IRequire
 
 
 	protected void ___Grid1_GridColumn8_ComboBox_OnItemsRequested(object sender, RadComboBoxItemsRequestedEventArgs e) {
-		var allowFilterPair = ((IDictionary<string, object>)e.Context).FirstOrDefault(c => c.Key == "AllowFilter");
+		var allowFilterPair = e.Context.FirstOrDefault(c => c.Key == "AllowFilter");
 		Boolean AllowFilter = false;
 		if (allowFilterPair.Value != null) AllowFilter = Convert.ToBoolean(allowFilterPair.Value);
-		var isRefreshPair = ((IDictionary<string, object>)e.Context).FirstOrDefault(c => c.Key == "IsRefresh");
+		var isRefreshPair = e.Context.FirstOrDefault(c => c.Key == "IsRefresh");
 		Boolean IsRefresh = false;
 		if (isRefreshPair.Value != null) IsRefresh = Convert.ToBoolean(isRefreshPair.Value);
-		int ItemsCount = Convert.ToInt32(((IDictionary<string, object>)e.Context)["ItemsCount"]);
+		int ItemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
 
 		RadComboBoxItem item = new RadComboBoxItem("Todos");	
 		item.Font.Bold = true;
@@ -1080,13 +1080,13 @@ public class Estoque_Filtros : GeneralDataPage, System.Web.SessionState.IRequire
 
 
 	protected void ___Grid1_GridColumn18_ComboBox_OnItemsRequested(object sender, RadComboBoxItemsRequestedEventArgs e) {
-		var allowFilterPair = ((IDictionary<string, object>)e.Context).FirstOrDefault(c => c.Key == "AllowFilter");
+		var allowFilterPair = e.Context.FirstOrDefault(c => c.Key == "AllowFilter");
 		Boolean AllowFilter = false;
 		if (allowFilterPair.Value != null) AllowFilter = Convert.ToBoolean(allowFilterPair.Value);
-		var isRefreshPair = ((IDictionary<string, object>)e.Context).FirstOrDefault(c => c.Key == "IsRefresh");
+		var isRefreshPair = e.Context.FirstOrDefault(c => c.Key == "IsRefresh");
 		Boolean IsRefresh = false;
 		if (isRefreshPair.Value != null) IsRefresh = Convert.ToBoolean(isRefreshPair.Value);
-		int ItemsCount = Convert.ToInt32(((IDictionary<string, object>)e.Context)["ItemsCount"]);
+		int ItemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
 
 		RadComboBoxItem item = new RadComboBoxItem("Todos");	
 		item.Font.Bold = true;

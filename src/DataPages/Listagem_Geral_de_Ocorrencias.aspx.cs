@@ -250,7 +250,7 @@ namespace zentatro.DataPages
             }
         #region Alias
             
-             // Atribui os Alias utilzados no CEP e Calculados
+             // Atribui os Alias utilizados no CEP e Calculados
                 public override void InitializeAlias(GeneralDataProviderItem Item)
                 {
                     PageProvider.AliasVariables = new Dictionary<string, object>(); 
@@ -347,7 +347,7 @@ namespace zentatro.DataPages
             return Item;
         }
 
-        // Responsável por habilitar, wsconder ou desabilitar as ações do Grid.
+        // Responsável por habilitar, esconder ou desabilitar as ações do Grid.
         public override void setGridPerm()
         {
             if (PageOperations.AllowInsert == false)
@@ -394,7 +394,7 @@ namespace zentatro.DataPages
                 }
 
                 GridEditableItem item = (GridEditableItem)e.Item;
-                TextBox txtField = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn1")).TextBoxControl;
+                TextBox txtField = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn1")).TextBoxControl;
 
                 txtField.Width = Unit.Pixel(78);
                 Mask.SetMask(txtField, "9999999999", 10, true);
@@ -402,7 +402,7 @@ namespace zentatro.DataPages
                 txtField.Attributes.Add("isGrid", "true");
                 ApplyMasks(txtField);
 
-                txtField = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn2")).TextBoxControl;
+                txtField = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn2")).TextBoxControl;
 
                 txtField.Width = Unit.Pixel(78);
                 txtField.Attributes.Add("data-validation-engine", "validate[funcCall[GridColumn2_Validation]]");
@@ -413,7 +413,7 @@ namespace zentatro.DataPages
                 txtField.Attributes.Add("isGrid", "true");
                 ApplyMasks(txtField);
 
-                txtField = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn3")).TextBoxControl;
+                txtField = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn3")).TextBoxControl;
 
                 txtField.Width = Unit.Pixel(308);
                 txtField.Attributes.Add("data-validation-engine", "validate[funcCall[GridColumn3_Validation]]");
@@ -424,7 +424,7 @@ namespace zentatro.DataPages
                 txtField.Attributes.Add("isGrid", "true");
                 ApplyMasks(txtField);
 
-                txtField = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn4")).TextBoxControl;
+                txtField = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn4")).TextBoxControl;
 
                 txtField.Width = Unit.Pixel(146);
                 txtField.Attributes.Add("data-validation-engine", "validate[funcCall[GridColumn4_Validation]]");
@@ -435,7 +435,7 @@ namespace zentatro.DataPages
                 txtField.Attributes.Add("isGrid", "true");
                 ApplyMasks(txtField);
 
-                txtField = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn5")).TextBoxControl;
+                txtField = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn5")).TextBoxControl;
 
                 txtField.Width = Unit.Pixel(127);
                 txtField.Attributes.Add("data-validation-engine", "validate[funcCall[GridColumn5_Validation]]");
@@ -715,7 +715,7 @@ namespace zentatro.DataPages
             GridEditableItem editableItem = (GridEditableItem)e.Item;
             RadGrid Grid = (RadGrid)source;
                     Hashtable values = new Hashtable();
-                        e.Item.OwnerTableView.ExtractValuesFromItem(values, (GridEditableItem)editableItem);
+                        e.Item.OwnerTableView.ExtractValuesFromItem(values, editableItem);
                         
                         GetGridProvider(Grid).InsertItem(this, Grid.ID, DefineGridInsertValues(Grid.ID, values));
                  
@@ -792,7 +792,7 @@ namespace zentatro.DataPages
         {
 
             Hashtable values = new Hashtable();
-            editableItem.OwnerTableView.ExtractValuesFromItem(values, (GridEditableItem)editableItem);
+            editableItem.OwnerTableView.ExtractValuesFromItem(values, editableItem);
 
             Hashtable nonEditableValues = values.Clone() as Hashtable;
 

@@ -139,7 +139,7 @@ namespace zentatro.DataPages
 
 #endregion
             
-#region "Contructor Function"
+#region "Constructor Function"
 
     
 #region "public long ID_MAPAField"
@@ -400,7 +400,7 @@ namespace zentatro.DataPages
         try {
             try {
                 this.PageNavigate(new string[] {
-                        ("Mapa_Forca.aspx?ParamMAPA=" + "".ToString())});
+                        ("Mapa_Forca.aspx?ParamMAPA=" + "")});
             } catch (System.Exception) {
             }
         } catch (System.Exception exc) {
@@ -663,14 +663,13 @@ namespace zentatro.DataPages
 
     protected void Grid_NeedDataSource(object source, Telerik.Web.UI.GridNeedDataSourceEventArgs e) {
         int virtualItemCount = 0;
-        string filtroAux = "";
         Telerik.Web.UI.RadGrid Grid = (Telerik.Web.UI.RadGrid)source;
         if (Grid.MasterTableView.SortExpressions.Count > 0) {
-            string aux = "";
-            foreach (Telerik.Web.UI.GridSortExpression gse in Grid.MasterTableView.SortExpressions) {
-                aux += GetGridProvider(Grid).DataProvider.Dao.PoeColAspas(gse.FieldName) + " " + gse.SortOrderAsString() + ", ";
+            string orderBy = "";
+            foreach (Telerik.Web.UI.GridSortExpression sortExpression in Grid.MasterTableView.SortExpressions) {
+                orderBy += GetGridProvider(Grid).DataProvider.Dao.PoeColAspas(sortExpression.FieldName) + " " + sortExpression.SortOrderAsString() + ", ";
             }
-            GetGridProvider(Grid).DataProvider.OrderBy = aux.Remove(aux.Length - 2);
+            GetGridProvider(Grid).DataProvider.OrderBy = orderBy.Remove(orderBy.Length - 2);
         }
 
         Grid.DataSource = GetGridProvider(Grid).DataProvider.SelectItems(Grid.CurrentPageIndex, Grid.PageSize, out virtualItemCount);
