@@ -200,9 +200,9 @@ namespace zentatro.DataPages
                 }
             }
 
-            int _RepeaterCurrentPage = Repeater1_PageNumber;
-            Repeater1.DataSource = RepeaterPagerControler.ControlPagesButtons(Pager1, 5, 15, ref _RepeaterCurrentPage, true, true, PageProvider.Repeater1RepeaterProvider.DataProvider);
-            Repeater1_PageNumber = _RepeaterCurrentPage;
+            int Repeater1CurrentPage = Repeater1_PageNumber;
+            Repeater1.DataSource = RepeaterPagerControler.ControlPagesButtons(Pager1, 5, 15, ref Repeater1CurrentPage, true, true, PageProvider.Repeater1RepeaterProvider.DataProvider);
+            Repeater1_PageNumber = Repeater1CurrentPage;
 
             Repeater1.ItemDataBound += new RepeaterItemEventHandler(Repeater1_ItemDataBound);
             Repeater1.DataBind();
@@ -222,7 +222,7 @@ namespace zentatro.DataPages
 
         public void __Pager1__Click(object sender, System.EventArgs e)
         {
-            int NovPag = 0;
+            int pageNumber = 0;
             switch (((System.Web.UI.WebControls.Button)sender).CommandArgument.ToUpper())
             {
                 case "F":
@@ -240,9 +240,9 @@ namespace zentatro.DataPages
                     break;
             }
 
-            if (Int32.TryParse(((System.Web.UI.WebControls.Button)sender).CommandArgument, out NovPag))
+            if (Int32.TryParse(((System.Web.UI.WebControls.Button)sender).CommandArgument, out pageNumber))
             {
-                this.Repeater1_PageNumber = NovPag;
+                this.Repeater1_PageNumber = pageNumber;
             }
         }
         public Hashtable Repeater1Index
@@ -277,50 +277,50 @@ namespace zentatro.DataPages
 
                     if (Row != null)
                     {
-                        RadLabel lb0_0 = e.Item.FindControl("Label3") as RadLabel;
-                        lb0_0.Text = Row["ARM_ID"].ToString();
-                        lb0_0.Text = lb0_0.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb0_0.Text = Mask.ApplyMask(lb0_0.Text, "9999999999", "NUMBER");
+                        RadLabel Label3 = e.Item.FindControl("Label3") as RadLabel;
+                        Label3.Text = Row["ARM_ID"].ToString();
+                        Label3.Text = Label3.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label3.Text = Mask.ApplyMask(Label3.Text, "9999999999", "NUMBER");
 
-                        RadLabel lb1_0 = e.Item.FindControl("Label6") as RadLabel;
-                        lb1_0.Text = Row["ARM_NUM_DO_REGISTRO"].ToString();
-                        lb1_0.Text = lb1_0.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb1_0.Text = Mask.ApplyMask(lb1_0.Text, "9999999999", "NUMBER");
+                        RadLabel Label6 = e.Item.FindControl("Label6") as RadLabel;
+                        Label6.Text = Row["ARM_NUM_DO_REGISTRO"].ToString();
+                        Label6.Text = Label6.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label6.Text = Mask.ApplyMask(Label6.Text, "9999999999", "NUMBER");
 
-                        RadLabel lb2_0 = e.Item.FindControl("Label9") as RadLabel;
-                        lb2_0.Text = Row["ARM_NUM_DA_ARMA"].ToString();
-                        lb2_0.Text = lb2_0.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb2_0.Text = Mask.ApplyMask(lb2_0.Text, "@!", "TEXT");
+                        RadLabel Label9 = e.Item.FindControl("Label9") as RadLabel;
+                        Label9.Text = Row["ARM_NUM_DA_ARMA"].ToString();
+                        Label9.Text = Label9.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label9.Text = Mask.ApplyMask(Label9.Text, "@!", "TEXT");
 
-                        RadLabel lb3_0 = e.Item.FindControl("Label12") as RadLabel;
-                        lb3_0.Text = Row["ARM_NUM_SINARM"].ToString();
-                        lb3_0.Text = lb3_0.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb3_0.Text = Mask.ApplyMask(lb3_0.Text, "9999/999999999-99", "TEXT");
+                        RadLabel Label12 = e.Item.FindControl("Label12") as RadLabel;
+                        Label12.Text = Row["ARM_NUM_SINARM"].ToString();
+                        Label12.Text = Label12.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label12.Text = Mask.ApplyMask(Label12.Text, "9999/999999999-99", "TEXT");
 
-                        RadLabel lb4_0 = e.Item.FindControl("Label15") as RadLabel;
-                        lb4_0.Text = Row["ARM_ESPECIE"].ToString();
-                        lb4_0.Text = lb4_0.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb4_0.Text = Mask.ApplyMask(lb4_0.Text, "9999999999", "NUMBER");
+                        RadLabel Label15 = e.Item.FindControl("Label15") as RadLabel;
+                        Label15.Text = Row["ARM_ESPECIE"].ToString();
+                        Label15.Text = Label15.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label15.Text = Mask.ApplyMask(Label15.Text, "9999999999", "NUMBER");
 
-                        RadLabel lb5_0 = e.Item.FindControl("Label18") as RadLabel;
-                        lb5_0.Text = Row["ARM_MODELO_M"].ToString();
-                        lb5_0.Text = lb5_0.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb5_0.Text = Mask.ApplyMask(lb5_0.Text, "9999999999", "NUMBER");
+                        RadLabel Label18 = e.Item.FindControl("Label18") as RadLabel;
+                        Label18.Text = Row["ARM_MODELO_M"].ToString();
+                        Label18.Text = Label18.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label18.Text = Mask.ApplyMask(Label18.Text, "9999999999", "NUMBER");
 
-                        RadLabel lb6_0 = e.Item.FindControl("Label21") as RadLabel;
-                        lb6_0.Text = Row["ARM_CALIBRE"].ToString();
-                        lb6_0.Text = lb6_0.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb6_0.Text = Mask.ApplyMask(lb6_0.Text, "9999999999", "NUMBER");
+                        RadLabel Label21 = e.Item.FindControl("Label21") as RadLabel;
+                        Label21.Text = Row["ARM_CALIBRE"].ToString();
+                        Label21.Text = Label21.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label21.Text = Mask.ApplyMask(Label21.Text, "9999999999", "NUMBER");
 
-                        RadLabel lb7_0 = e.Item.FindControl("Label24") as RadLabel;
-                        lb7_0.Text = Row["ARM_MARCA"].ToString();
-                        lb7_0.Text = lb7_0.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb7_0.Text = Mask.ApplyMask(lb7_0.Text, "@!", "TEXT");
+                        RadLabel Label24 = e.Item.FindControl("Label24") as RadLabel;
+                        Label24.Text = Row["ARM_MARCA"].ToString();
+                        Label24.Text = Label24.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label24.Text = Mask.ApplyMask(Label24.Text, "@!", "TEXT");
 
-                        RadLabel lb8_0 = e.Item.FindControl("Label27") as RadLabel;
-                        lb8_0.Text = Row["ARM_COMPRIMENTO_CANO"].ToString();
-                        lb8_0.Text = lb8_0.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb8_0.Text = Mask.ApplyMask(lb8_0.Text, "@!", "TEXT");
+                        RadLabel Label27 = e.Item.FindControl("Label27") as RadLabel;
+                        Label27.Text = Row["ARM_COMPRIMENTO_CANO"].ToString();
+                        Label27.Text = Label27.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label27.Text = Mask.ApplyMask(Label27.Text, "@!", "TEXT");
 
                     }
 
@@ -329,50 +329,50 @@ namespace zentatro.DataPages
 
                     if (Row != null)
                     {
-                        RadLabel lb0_1 = e.Item.FindControl("Label4") as RadLabel;
-                        lb0_1.Text = Row["ARM_ID"].ToString();
-                        lb0_1.Text = lb0_1.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb0_1.Text = Mask.ApplyMask(lb0_1.Text, "9999999999", "NUMBER");
+                        RadLabel Label4 = e.Item.FindControl("Label4") as RadLabel;
+                        Label4.Text = Row["ARM_ID"].ToString();
+                        Label4.Text = Label4.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label4.Text = Mask.ApplyMask(Label4.Text, "9999999999", "NUMBER");
 
-                        RadLabel lb1_1 = e.Item.FindControl("Label7") as RadLabel;
-                        lb1_1.Text = Row["ARM_NUM_DO_REGISTRO"].ToString();
-                        lb1_1.Text = lb1_1.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb1_1.Text = Mask.ApplyMask(lb1_1.Text, "9999999999", "NUMBER");
+                        RadLabel Label7 = e.Item.FindControl("Label7") as RadLabel;
+                        Label7.Text = Row["ARM_NUM_DO_REGISTRO"].ToString();
+                        Label7.Text = Label7.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label7.Text = Mask.ApplyMask(Label7.Text, "9999999999", "NUMBER");
 
-                        RadLabel lb2_1 = e.Item.FindControl("Label10") as RadLabel;
-                        lb2_1.Text = Row["ARM_NUM_DA_ARMA"].ToString();
-                        lb2_1.Text = lb2_1.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb2_1.Text = Mask.ApplyMask(lb2_1.Text, "@!", "TEXT");
+                        RadLabel Label10 = e.Item.FindControl("Label10") as RadLabel;
+                        Label10.Text = Row["ARM_NUM_DA_ARMA"].ToString();
+                        Label10.Text = Label10.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label10.Text = Mask.ApplyMask(Label10.Text, "@!", "TEXT");
 
-                        RadLabel lb3_1 = e.Item.FindControl("Label13") as RadLabel;
-                        lb3_1.Text = Row["ARM_NUM_SINARM"].ToString();
-                        lb3_1.Text = lb3_1.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb3_1.Text = Mask.ApplyMask(lb3_1.Text, "9999/999999999-99", "TEXT");
+                        RadLabel Label13 = e.Item.FindControl("Label13") as RadLabel;
+                        Label13.Text = Row["ARM_NUM_SINARM"].ToString();
+                        Label13.Text = Label13.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label13.Text = Mask.ApplyMask(Label13.Text, "9999/999999999-99", "TEXT");
 
-                        RadLabel lb4_1 = e.Item.FindControl("Label16") as RadLabel;
-                        lb4_1.Text = Row["ARM_ESPECIE"].ToString();
-                        lb4_1.Text = lb4_1.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb4_1.Text = Mask.ApplyMask(lb4_1.Text, "9999999999", "NUMBER");
+                        RadLabel Label16 = e.Item.FindControl("Label16") as RadLabel;
+                        Label16.Text = Row["ARM_ESPECIE"].ToString();
+                        Label16.Text = Label16.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label16.Text = Mask.ApplyMask(Label16.Text, "9999999999", "NUMBER");
 
-                        RadLabel lb5_1 = e.Item.FindControl("Label19") as RadLabel;
-                        lb5_1.Text = Row["ARM_MODELO_M"].ToString();
-                        lb5_1.Text = lb5_1.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb5_1.Text = Mask.ApplyMask(lb5_1.Text, "9999999999", "NUMBER");
+                        RadLabel Label19 = e.Item.FindControl("Label19") as RadLabel;
+                        Label19.Text = Row["ARM_MODELO_M"].ToString();
+                        Label19.Text = Label19.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label19.Text = Mask.ApplyMask(Label19.Text, "9999999999", "NUMBER");
 
-                        RadLabel lb6_1 = e.Item.FindControl("Label22") as RadLabel;
-                        lb6_1.Text = Row["ARM_CALIBRE"].ToString();
-                        lb6_1.Text = lb6_1.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb6_1.Text = Mask.ApplyMask(lb6_1.Text, "9999999999", "NUMBER");
+                        RadLabel Label22 = e.Item.FindControl("Label22") as RadLabel;
+                        Label22.Text = Row["ARM_CALIBRE"].ToString();
+                        Label22.Text = Label22.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label22.Text = Mask.ApplyMask(Label22.Text, "9999999999", "NUMBER");
 
-                        RadLabel lb7_1 = e.Item.FindControl("Label25") as RadLabel;
-                        lb7_1.Text = Row["ARM_MARCA"].ToString();
-                        lb7_1.Text = lb7_1.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb7_1.Text = Mask.ApplyMask(lb7_1.Text, "@!", "TEXT");
+                        RadLabel Label25 = e.Item.FindControl("Label25") as RadLabel;
+                        Label25.Text = Row["ARM_MARCA"].ToString();
+                        Label25.Text = Label25.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label25.Text = Mask.ApplyMask(Label25.Text, "@!", "TEXT");
 
-                        RadLabel lb8_1 = e.Item.FindControl("Label28") as RadLabel;
-                        lb8_1.Text = Row["ARM_COMPRIMENTO_CANO"].ToString();
-                        lb8_1.Text = lb8_1.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        lb8_1.Text = Mask.ApplyMask(lb8_1.Text, "@!", "TEXT");
+                        RadLabel Label28 = e.Item.FindControl("Label28") as RadLabel;
+                        Label28.Text = Row["ARM_COMPRIMENTO_CANO"].ToString();
+                        Label28.Text = Label28.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label28.Text = Mask.ApplyMask(Label28.Text, "@!", "TEXT");
 
                     }
 
@@ -435,7 +435,7 @@ namespace zentatro.DataPages
         }
         #endregion
 
-        #region DefineMask - Marcara nos campos
+        #region DefineMask - Mascara nos campos
 
         public override void DefineMask()
         {
@@ -811,13 +811,13 @@ namespace zentatro.DataPages
                 try
                 // Navega para uma página utilizando os campos que se repetem em sua composição como parâmetro
                 {
-                    string[] vTarget = new string[] { "../Armaria/Cadastro_de_Armas.aspx?Param_Id=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["ARM_ID"].GetValue()).ToString() };
-                    if (vTarget != null)
-                        foreach (string target in vTarget)
+                    string[] nextUrls = new string[] { "../Armaria/Cadastro_de_Armas.aspx?Param_Id=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["ARM_ID"].GetValue()).ToString() };
+                    if (nextUrls != null)
+                        foreach (string nextUrl in nextUrls)
                             if (!IsPostBack)
-                                ClientScript.RegisterStartupScript(GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + target + "','WindowHome', { Modal: false, Center: true });</script>");
+                                ClientScript.RegisterStartupScript(GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + nextUrl + "','WindowHome', { Modal: false, Center: true });</script>");
                             else
-                                AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + target + "','WindowHome', { Modal: false, Center: true });");
+                                AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + nextUrl + "','WindowHome', { Modal: false, Center: true });");
                 }
                 catch (Exception)
                 {
@@ -840,13 +840,13 @@ namespace zentatro.DataPages
                 try
                 // Navega para uma página utilizando os campos que se repetem em sua composição como parâmetro
                 {
-                    string[] vTarget = new string[] { "../Armaria/Cadastro_de_Armas.aspx?Param_Id=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["ARM_ID"].GetValue()).ToString() };
-                    if (vTarget != null)
-                        foreach (string target in vTarget)
+                    string[] nextUrls = new string[] { "../Armaria/Cadastro_de_Armas.aspx?Param_Id=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["ARM_ID"].GetValue()).ToString() };
+                    if (nextUrls != null)
+                        foreach (string nextUrl in nextUrls)
                             if (!IsPostBack)
-                                ClientScript.RegisterStartupScript(GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + target + "','WindowHome', { Modal: false, Center: true });</script>");
+                                ClientScript.RegisterStartupScript(GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + nextUrl + "','WindowHome', { Modal: false, Center: true });</script>");
                             else
-                                AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + target + "','WindowHome', { Modal: false, Center: true });");
+                                AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + nextUrl + "','WindowHome', { Modal: false, Center: true });");
                 }
                 catch (Exception)
                 {
@@ -882,11 +882,11 @@ namespace zentatro.DataPages
                     if (Repeaterindex.ContainsKey(LineIndex))
                     {
                         Dictionary<string, object> Valores = new Dictionary<string, object>();
-                        string[] Index = Repeaterindex[LineIndex].ToString().Split('§');
+                        string[] pairs = Repeaterindex[LineIndex].ToString().Split('§');
 
-                        foreach (string itemInd in Index)
+                        foreach (string pair in pairs)
                         {
-                            Valores.Add(itemInd.Substring(0, itemInd.IndexOf("=")), itemInd.Substring(itemInd.IndexOf("=") + 1));
+                            Valores.Add(pair.Substring(0, pair.IndexOf("=")), pair.Substring(pair.IndexOf("=") + 1));
                         }
                         Provider.FindRecord(Valores);
                     }
@@ -899,26 +899,26 @@ namespace zentatro.DataPages
         {
             if (this.IsPostBack)
             {
-                string UniqueID = Request["__EVENTTARGET"];
-                int k = UniqueID.LastIndexOf("$");
+                string controlname = Request["__EVENTTARGET"];
+                int k = controlname.LastIndexOf("$");
 
                 if (k == -1)
                 {
-                    UniqueID = Request["__EVENTARGUMENT"];
-                    int TargetIndex = UniqueID.LastIndexOf("|TargetControl:");
+                    controlname = Request["__EVENTARGUMENT"];
+                    int TargetIndex = controlname.LastIndexOf("|TargetControl:");
                     if (TargetIndex > -1)
                     {
-                        k = UniqueID.IndexOf("|", TargetIndex + 1) > -1 ? UniqueID.IndexOf("|", TargetIndex + 1) - 15 - TargetIndex : UniqueID.Length - 15 - TargetIndex;
-                        UniqueID = UniqueID.Substring(TargetIndex + 15, k);
+                        k = controlname.IndexOf("|", TargetIndex + 1) > -1 ? controlname.IndexOf("|", TargetIndex + 1) - 15 - TargetIndex : controlname.Length - 15 - TargetIndex;
+                        controlname = controlname.Substring(TargetIndex + 15, k);
                     }
                 }
-                k = UniqueID.LastIndexOf("$");
+                k = controlname.LastIndexOf("$");
 
-                if (UniqueID.StartsWith("Repeater1$") && k != -1)
+                if (controlname.StartsWith("Repeater1$") && k != -1)
                 {
                     PageShow(zentatro.DataProviders.FormPositioningEnum.GoCurrent);
 
-                    string EditLinha = UniqueID.Substring(0, k);
+                    string EditLinha = controlname.Substring(0, k);
                     while (EditLinha.Count(c => c.Equals('$')) > 1)
                     {
                         EditLinha = EditLinha.Substring(0, EditLinha.LastIndexOf("$"));

@@ -123,9 +123,9 @@ public class Material_B_lico_Listagem : GeneralDataPage, System.Web.SessionState
             PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "1 = 2"; 
           }
         }
-        int c = this.Repeater1_PageNumber;
-        Repeater1.DataSource = RepeaterPagerControler.ControlPagesButtons(Pager1, 5, 20, ref c, true, true, PageProvider.Repeater1RepeaterProvider.DataProvider );
-          this.Repeater1_PageNumber = c;
+        int Repeater1CurrentPage = this.Repeater1_PageNumber;
+        Repeater1.DataSource = RepeaterPagerControler.ControlPagesButtons(Pager1, 5, 20, ref Repeater1CurrentPage, true, true, PageProvider.Repeater1RepeaterProvider.DataProvider );
+          this.Repeater1_PageNumber = Repeater1CurrentPage;
         this.Repeater1.ItemDataBound +=  new RepeaterItemEventHandler(Repeater1_ItemDataBound); 
         Repeater1.DataBind();
       }
@@ -146,7 +146,7 @@ public class Material_B_lico_Listagem : GeneralDataPage, System.Web.SessionState
 
       public void __Pager1__Click(object sender, EventArgs e)
       {
-        int i;
+        int pageNumber;
         switch (((Button)sender).CommandArgument.ToUpper())
         {
           case "F":
@@ -162,8 +162,8 @@ public class Material_B_lico_Listagem : GeneralDataPage, System.Web.SessionState
              Repeater1_PageNumber = -1; 
              break;
           default:
-            if (int.TryParse(((Button)sender).CommandArgument, out i)) 
-              Repeater1_PageNumber = i;  
+            if (int.TryParse(((Button)sender).CommandArgument, out pageNumber)) 
+              Repeater1_PageNumber = pageNumber;  
             break;
         }
 
@@ -183,84 +183,84 @@ public class Material_B_lico_Listagem : GeneralDataPage, System.Web.SessionState
       }
       private void Repeater1_ItemDataBound(object sender, RepeaterItemEventArgs e)
       {
-        object RepeaterInstance = e.Item.DataItem;
-        if (RepeaterInstance is System.Data.DataRowView) 
-            RepeaterInstance = ((System.Data.DataRowView)RepeaterInstance).Row;
-        DataRow Source = RepeaterInstance as System.Data.DataRow;
-        if (Source != null) 
+        object boundItem = e.Item.DataItem;
+        if (boundItem is System.Data.DataRowView) 
+            boundItem = ((System.Data.DataRowView)boundItem).Row;
+        DataRow Row = boundItem as System.Data.DataRow;
+        if (Row != null) 
         { 
-          DataListProviderSinc(Source, null, PageProvider.Repeater1RepeaterProvider.DataProvider );
-          Repeater1Index[e.Item.UniqueID] = "MATBEL_ID="+Source["MATBEL_ID"].ToString();
+          DataListProviderSinc(Row, null, PageProvider.Repeater1RepeaterProvider.DataProvider );
+          Repeater1Index[e.Item.UniqueID] = "MATBEL_ID="+Row["MATBEL_ID"].ToString();
         }
         switch (e.Item.ItemType)
         {
           case ListItemType.Header:
             break;
           case ListItemType.Item:
-            if (Source != null) {
+            if (Row != null) {
               RadLabel Label3 = (RadLabel)e.Item.FindControl("Label3");
-              Label3.Text = Source["MATBEL_ID"].ToString();
+              Label3.Text = Row["MATBEL_ID"].ToString();
               Label3.Text = Label3.Text.Replace("<", "&lt;").Replace(">", "&gt;");
               Label3.Text = Mask.ApplyMask(Label3.Text, "9999999999", "NUMBER");
               RadLabel Label6 = (RadLabel)e.Item.FindControl("Label6");
-              Label6.Text = Source["MATBEL_DESCRICAO"].ToString();
+              Label6.Text = Row["MATBEL_DESCRICAO"].ToString();
               Label6.Text = Label6.Text.Replace("<", "&lt;").Replace(">", "&gt;");
               Label6.Text = Mask.ApplyMask(Label6.Text, "@!", "TEXT");
               RadLabel Label9 = (RadLabel)e.Item.FindControl("Label9");
-              Label9.Text = Source["MATBEL_MODELO"].ToString();
+              Label9.Text = Row["MATBEL_MODELO"].ToString();
               Label9.Text = Label9.Text.Replace("<", "&lt;").Replace(">", "&gt;");
               Label9.Text = Mask.ApplyMask(Label9.Text, "@!", "TEXT");
               RadLabel Label15 = (RadLabel)e.Item.FindControl("Label15");
-              Label15.Text = Source["MATBEL_GRUPO"].ToString();
+              Label15.Text = Row["MATBEL_GRUPO"].ToString();
               Label15.Text = Label15.Text.Replace("<", "&lt;").Replace(">", "&gt;");
               Label15.Text = Mask.ApplyMask(Label15.Text, "9999999999", "NUMBER");
               RadLabel Label18 = (RadLabel)e.Item.FindControl("Label18");
-              Label18.Text = Source["MATBEL_SUBGRUPO"].ToString();
+              Label18.Text = Row["MATBEL_SUBGRUPO"].ToString();
               Label18.Text = Label18.Text.Replace("<", "&lt;").Replace(">", "&gt;");
               Label18.Text = Mask.ApplyMask(Label18.Text, "9999999999", "NUMBER");
               RadLabel Label21 = (RadLabel)e.Item.FindControl("Label21");
-              Label21.Text = Source["MATBEL_QTDE"].ToString();
+              Label21.Text = Row["MATBEL_QTDE"].ToString();
               Label21.Text = Label21.Text.Replace("<", "&lt;").Replace(">", "&gt;");
               Label21.Text = Mask.ApplyMask(Label21.Text, "9999999999", "NUMBER");
               RadLabel Label30 = (RadLabel)e.Item.FindControl("Label30");
-              Label30.Text = new COMPONENTS.Data.DateField("", Source["MATBEL_DATA_VENCIMENTO"].ToString()).GetFormattedValue("dd/MM/yy");
+              Label30.Text = new COMPONENTS.Data.DateField("", Row["MATBEL_DATA_VENCIMENTO"].ToString()).GetFormattedValue("dd/MM/yy");
               Label30.Text = Label30.Text.Replace("<", "&lt;").Replace(">", "&gt;");
               RadLabel Label33 = (RadLabel)e.Item.FindControl("Label33");
-              Label33.Text = new COMPONENTS.Data.DateField("", Source["MATBEL_DATA_FABRICACAO"].ToString()).GetFormattedValue("dd/MM/yy");
+              Label33.Text = new COMPONENTS.Data.DateField("", Row["MATBEL_DATA_FABRICACAO"].ToString()).GetFormattedValue("dd/MM/yy");
               Label33.Text = Label33.Text.Replace("<", "&lt;").Replace(">", "&gt;");
             }
             break;
           case ListItemType.AlternatingItem:
-            if (Source != null) {
+            if (Row != null) {
               RadLabel Label4 = (RadLabel)e.Item.FindControl("Label4");
-              Label4.Text = Source["MATBEL_ID"].ToString();
+              Label4.Text = Row["MATBEL_ID"].ToString();
               Label4.Text = Label4.Text.Replace("<", "&lt;").Replace(">", "&gt;");
               Label4.Text = Mask.ApplyMask(Label4.Text, "9999999999", "NUMBER");
               RadLabel Label7 = (RadLabel)e.Item.FindControl("Label7");
-              Label7.Text = Source["MATBEL_DESCRICAO"].ToString();
+              Label7.Text = Row["MATBEL_DESCRICAO"].ToString();
               Label7.Text = Label7.Text.Replace("<", "&lt;").Replace(">", "&gt;");
               Label7.Text = Mask.ApplyMask(Label7.Text, "@!", "TEXT");
               RadLabel Label10 = (RadLabel)e.Item.FindControl("Label10");
-              Label10.Text = Source["MATBEL_MODELO"].ToString();
+              Label10.Text = Row["MATBEL_MODELO"].ToString();
               Label10.Text = Label10.Text.Replace("<", "&lt;").Replace(">", "&gt;");
               Label10.Text = Mask.ApplyMask(Label10.Text, "@!", "TEXT");
               RadLabel Label16 = (RadLabel)e.Item.FindControl("Label16");
-              Label16.Text = Source["MATBEL_GRUPO"].ToString();
+              Label16.Text = Row["MATBEL_GRUPO"].ToString();
               Label16.Text = Label16.Text.Replace("<", "&lt;").Replace(">", "&gt;");
               Label16.Text = Mask.ApplyMask(Label16.Text, "9999999999", "NUMBER");
               RadLabel Label19 = (RadLabel)e.Item.FindControl("Label19");
-              Label19.Text = Source["MATBEL_SUBGRUPO"].ToString();
+              Label19.Text = Row["MATBEL_SUBGRUPO"].ToString();
               Label19.Text = Label19.Text.Replace("<", "&lt;").Replace(">", "&gt;");
               Label19.Text = Mask.ApplyMask(Label19.Text, "9999999999", "NUMBER");
               RadLabel Label22 = (RadLabel)e.Item.FindControl("Label22");
-              Label22.Text = Source["MATBEL_QTDE"].ToString();
+              Label22.Text = Row["MATBEL_QTDE"].ToString();
               Label22.Text = Label22.Text.Replace("<", "&lt;").Replace(">", "&gt;");
               Label22.Text = Mask.ApplyMask(Label22.Text, "9999999999", "NUMBER");
               RadLabel Label31 = (RadLabel)e.Item.FindControl("Label31");
-              Label31.Text = new COMPONENTS.Data.DateField("", Source["MATBEL_DATA_VENCIMENTO"].ToString()).GetFormattedValue("dd/MM/yy");
+              Label31.Text = new COMPONENTS.Data.DateField("", Row["MATBEL_DATA_VENCIMENTO"].ToString()).GetFormattedValue("dd/MM/yy");
               Label31.Text = Label31.Text.Replace("<", "&lt;").Replace(">", "&gt;");
               RadLabel Label34 = (RadLabel)e.Item.FindControl("Label34");
-              Label34.Text = new COMPONENTS.Data.DateField("", Source["MATBEL_DATA_FABRICACAO"].ToString()).GetFormattedValue("dd/MM/yy");
+              Label34.Text = new COMPONENTS.Data.DateField("", Row["MATBEL_DATA_FABRICACAO"].ToString()).GetFormattedValue("dd/MM/yy");
               Label34.Text = Label34.Text.Replace("<", "&lt;").Replace(">", "&gt;");
             }
             break;
@@ -624,7 +624,7 @@ PageNavigate(SpecificPageParameters);
           {
               try
               {
-                String[] SpecificPageParameters =  {@"../Armaria/Cadastro_Material_Armaria.aspx?Param_ID_MAT_BELICO=" + "".ToString() };
+                String[] SpecificPageParameters =  {@"../Armaria/Cadastro_Material_Armaria.aspx?Param_ID_MAT_BELICO=" + "" };
 PageNavigate(SpecificPageParameters);
 
               }
@@ -667,10 +667,10 @@ PageNavigate(SpecificPageParameters);
           {
             if (Repeaterindex.Count > 0 && Repeaterindex.ContainsKey(LineIndex))
             {
-                Dictionary<string, object> aux = new Dictionary<string, object>();
-                String[] prts = Repeaterindex[LineIndex].ToString().Split('§');
-                foreach (string prt in prts) aux.Add(prt.Substring(0, prt.IndexOf("=")), prt.Substring(prt.IndexOf("=") + 1));
-                Provider.FindRecord(aux);
+                Dictionary<string, object> Valores = new Dictionary<string, object>();
+                String[] pairs = Repeaterindex[LineIndex].ToString().Split('§');
+                foreach (string pair in pairs) Valores.Add(pair.Substring(0, pair.IndexOf("=")), pair.Substring(pair.IndexOf("=") + 1));
+                Provider.FindRecord(Valores);
             }
           }
       }
@@ -686,22 +686,22 @@ PageNavigate(SpecificPageParameters);
                 if (j == -1)
                 {
                     controlname = Request["__EVENTARGUMENT"];
-                    int x = controlname.LastIndexOf(@"|TargetControl:");
-                    if (x > -1)
+                    int TargetIndex = controlname.LastIndexOf(@"|TargetControl:");
+                    if (TargetIndex > -1)
                     {
-                        j = (controlname.IndexOf("|", x + 1) > -1) ? controlname.IndexOf("|", x + 1) - x - 15 : controlname.Length - 15 - x;
-                        controlname = controlname.Substring(x + 15, j);
+                        j = (controlname.IndexOf("|", TargetIndex + 1) > -1) ? controlname.IndexOf("|", TargetIndex + 1) - TargetIndex - 15 : controlname.Length - 15 - TargetIndex;
+                        controlname = controlname.Substring(TargetIndex + 15, j);
                     }                
                 }
                 
-                int i = controlname.LastIndexOf("$");
+                int lastDollar = controlname.LastIndexOf("$");
                 
-                if ((controlname.StartsWith("Repeater1$")) && (i != -1))
+                if ((controlname.StartsWith("Repeater1$")) && (lastDollar != -1))
                 {
                   PageShow(zentatro.DataProviders.FormPositioningEnum.CurrentPosition);
-                  string s1 = controlname.Substring(0, i);
-                  while (s1.Where(c => c.Equals('$')).Count() > 1) s1 = s1.Substring(0, s1.LastIndexOf("$"));
-                  DataListProviderSinc(s1, Repeater1Index, PageProvider.Repeater1RepeaterProvider.DataProvider);
+                  string EditLinha = controlname.Substring(0, lastDollar);
+                  while (EditLinha.Where(c => c.Equals('$')).Count() > 1) EditLinha = EditLinha.Substring(0, EditLinha.LastIndexOf("$"));
+                  DataListProviderSinc(EditLinha, Repeater1Index, PageProvider.Repeater1RepeaterProvider.DataProvider);
                 }
             }
       }

@@ -152,7 +152,7 @@ namespace zentatro.DataPages
         }
         public void __Pager1__Click(Object sender, EventArgs e)
         {
-            int i_pnumber;
+            int pageNumber;
             switch (((System.Web.UI.WebControls.Button) sender).CommandArgument.ToUpper())
             {
                 case "F" :
@@ -169,9 +169,9 @@ namespace zentatro.DataPages
                     Repeater1_PageNumber = -1;
                     break;
                 default :
-                    if(Int32.TryParse(((System.Web.UI.WebControls.Button) sender).CommandArgument,out i_pnumber))
+                    if(Int32.TryParse(((System.Web.UI.WebControls.Button) sender).CommandArgument,out pageNumber))
                     {
-                        Repeater1_PageNumber = i_pnumber;
+                        Repeater1_PageNumber = pageNumber;
                     }
                     break;
             }
@@ -192,70 +192,70 @@ namespace zentatro.DataPages
 
         void Repeater1_ItemDataBound(object sender, RepeaterItemEventArgs e)
         {
-            object oDataItem = e.Item.DataItem;
-            if (oDataItem is DataRowView)
-                oDataItem = ((DataRowView) oDataItem).Row;
-            DataRow odrDados = oDataItem as DataRow;
-            if (odrDados != null) { 
-                DataListProviderSinc(odrDados, null, PageProvider.Repeater1RepeaterProvider.DataProvider);
-                Repeater1Index[e.Item.UniqueID] = "ID=" + odrDados["ID"].ToString() ;  }
+            object boundItem = e.Item.DataItem;
+            if (boundItem is DataRowView)
+                boundItem = ((DataRowView) boundItem).Row;
+            DataRow Row = boundItem as DataRow;
+            if (Row != null) { 
+                DataListProviderSinc(Row, null, PageProvider.Repeater1RepeaterProvider.DataProvider);
+                Repeater1Index[e.Item.UniqueID] = "ID=" + Row["ID"].ToString() ;  }
             switch (e.Item.ItemType)
             {
                 case ListItemType.Header:
                     break;
                 case ListItemType.Item:
-                    if ( odrDados != null)
+                    if ( Row != null)
                     {
                         RadLabel Label3 = e.Item.FindControl("Label3") as RadLabel;
-                        Label3.Text = odrDados[ "ID"].ToString();
+                        Label3.Text = Row[ "ID"].ToString();
 						Label3.Text = Label3.Text.Replace("<","&lt;").Replace(">","&gt;");
                         Label3.Text = Mask.ApplyMask(Label3.Text, "9999999999", "NUMBER");
                         RadLabel Label6 = e.Item.FindControl("Label6") as RadLabel;
-                        Label6.Text = odrDados[ "NOME"].ToString();
+                        Label6.Text = Row[ "NOME"].ToString();
 						Label6.Text = Label6.Text.Replace("<","&lt;").Replace(">","&gt;");
                         RadLabel Label9 = e.Item.FindControl("Label9") as RadLabel;
-                        Label9.Text = odrDados[ "CPF"].ToString();
+                        Label9.Text = Row[ "CPF"].ToString();
 						Label9.Text = Label9.Text.Replace("<","&lt;").Replace(">","&gt;");
                         Label9.Text = Mask.ApplyMask(Label9.Text, "999.999.999-99", "TEXT");
                         RadLabel Label12 = e.Item.FindControl("Label12") as RadLabel;
-                        Label12.Text = odrDados[ "RG"].ToString();
+                        Label12.Text = Row[ "RG"].ToString();
 						Label12.Text = Label12.Text.Replace("<","&lt;").Replace(">","&gt;");
                         RadLabel Label15 = e.Item.FindControl("Label15") as RadLabel;
-                        Label15.Text = odrDados[ "MAE"].ToString();
+                        Label15.Text = Row[ "MAE"].ToString();
 						Label15.Text = Label15.Text.Replace("<","&lt;").Replace(">","&gt;");
                         RadLabel Label18 = e.Item.FindControl("Label18") as RadLabel;
-                        Label18.Text = odrDados[ "PAI"].ToString();
+                        Label18.Text = Row[ "PAI"].ToString();
 						Label18.Text = Label18.Text.Replace("<","&lt;").Replace(">","&gt;");
                         RadLabel Label21 = e.Item.FindControl("Label21") as RadLabel;
-                        Label21.Text = new DateField("",odrDados[ "DATA_NASC"].ToString()).GetFormattedValue("dd/MM/yyyy");
+                        Label21.Text = new DateField("",Row[ "DATA_NASC"].ToString()).GetFormattedValue("dd/MM/yyyy");
 						Label21.Text = Label21.Text.Replace("<","&lt;").Replace(">","&gt;");
                     }
                     break;
                 case ListItemType.AlternatingItem:
-                    if ( odrDados != null)
+                    if ( Row != null)
                     {
                         RadLabel Label4 = e.Item.FindControl("Label4") as RadLabel;
-                        Label4.Text = odrDados[ "ID"].ToString();
+                        Label4.Text = Row[ "ID"].ToString();
 						Label4.Text = Label4.Text.Replace("<","&lt;").Replace(">","&gt;");
                         Label4.Text = Mask.ApplyMask(Label4.Text, "9999999999", "NUMBER");
                         RadLabel Label7 = e.Item.FindControl("Label7") as RadLabel;
-                        Label7.Text = odrDados[ "NOME"].ToString();
+                        Label7.Text = Row[ "NOME"].ToString();
 						Label7.Text = Label7.Text.Replace("<","&lt;").Replace(">","&gt;");
                         RadLabel Label10 = e.Item.FindControl("Label10") as RadLabel;
-                        Label10.Text = odrDados[ "CPF"].ToString();
+                        Label10.Text = Row[ "CPF"].ToString();
 						Label10.Text = Label10.Text.Replace("<","&lt;").Replace(">","&gt;");
                         Label10.Text = Mask.ApplyMask(Label10.Text, "999.999.999-99", "TEXT");
                         RadLabel Label13 = e.Item.FindControl("Label13") as RadLabel;
-                        Label13.Text = odrDados[ "RG"].ToString();
+                        Label13.Text = Row[ "RG"].ToString();
 						Label13.Text = Label13.Text.Replace("<","&lt;").Replace(">","&gt;");
                         RadLabel Label16 = e.Item.FindControl("Label16") as RadLabel;
-                        Label16.Text = odrDados[ "MAE"].ToString();
+                        Label16.Text = Row[ "MAE"].ToString();
 						Label16.Text = Label16.Text.Replace("<","&lt;").Replace(">","&gt;");
                         RadLabel Label19 = e.Item.FindControl("Label19") as RadLabel;
-                        Label19.Text = odrDados[ "PAI"].ToString();
+                        Label19.Text = Row[ "PAI"].ToString();
 						Label19.Text = Label19.Text.Replace("<","&lt;").Replace(">","&gt;");
                         RadLabel Label22 = e.Item.FindControl("Label22") as RadLabel;
-                        Label22.Text = new DateField("",odrDados[ "DATA_NASC"].ToString()).GetFormattedValue("dd/MM/yyyy");
+                        Label22.Text = new DateField("",Row[ "DATA_NASC"].ToString()).GetFormattedValue("dd/MM/yyyy");
 						Label22.Text = Label22.Text.Replace("<","&lt;").Replace(">","&gt;");
                     }
                     break;
@@ -436,17 +436,17 @@ namespace zentatro.DataPages
             try{
             try{
             
-                string[] oaFormParams = new string[] { "../Ocorrencias/TB_INFO_CRIME.aspx?Param_ID=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["ID"].GetValue()).ToString()};
+                string[] nextUrls = new string[] { "../Ocorrencias/TB_INFO_CRIME.aspx?Param_ID=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["ID"].GetValue()).ToString()};
             
-                foreach (string sParam in oaFormParams)
+                foreach (string nextUrl in nextUrls)
                 {
                     if (!IsPostBack)
                     {
-                        ClientScript.RegisterStartupScript(GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + sParam + "','WindowHome', { Modal: false, Center: true });</script>");
+                        ClientScript.RegisterStartupScript(GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + nextUrl + "','WindowHome', { Modal: false, Center: true });</script>");
                     }
                     else
                     {
-                        AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + sParam + "','WindowHome', { Modal: false, Center: true });");
+                        AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + nextUrl + "','WindowHome', { Modal: false, Center: true });");
                     }
                 }
             }
@@ -470,17 +470,17 @@ namespace zentatro.DataPages
             try{
             try{
             
-                string[] oaFormParams = new string[] { "../Ocorrencias/TB_INFO_CRIME.aspx?Param_ID=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["ID"].GetValue()).ToString()};
+                string[] nextUrls = new string[] { "../Ocorrencias/TB_INFO_CRIME.aspx?Param_ID=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["ID"].GetValue()).ToString()};
             
-                foreach (string sParam in oaFormParams)
+                foreach (string nextUrl in nextUrls)
                 {
                     if (!IsPostBack)
                     {
-                        ClientScript.RegisterStartupScript(GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + sParam + "','WindowHome', { Modal: false, Center: false });</script>");
+                        ClientScript.RegisterStartupScript(GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + nextUrl + "','WindowHome', { Modal: false, Center: false });</script>");
                     }
                     else
                     {
-                        AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + sParam + "','WindowHome', { Modal: false, Center: false });");
+                        AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + nextUrl + "','WindowHome', { Modal: false, Center: false });");
                     }
                 }
             }
@@ -504,17 +504,17 @@ namespace zentatro.DataPages
             try{
             try{
             
-                string[] oaFormParams = new string[] { "../Ocorrencias/TB_INFO_CRIME.aspx?Param_ID=" + "".ToString()};
+                string[] nextUrls = new string[] { "../Ocorrencias/TB_INFO_CRIME.aspx?Param_ID=" + ""};
             
-                foreach (string sParam in oaFormParams)
+                foreach (string nextUrl in nextUrls)
                 {
                     if (!IsPostBack)
                     {
-                        ClientScript.RegisterStartupScript(GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + sParam + "','WindowHome', { Modal: false, Center: true });</script>");
+                        ClientScript.RegisterStartupScript(GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + nextUrl + "','WindowHome', { Modal: false, Center: true });</script>");
                     }
                     else
                     {
-                        AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + sParam + "','WindowHome', { Modal: false, Center: true });");
+                        AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + nextUrl + "','WindowHome', { Modal: false, Center: true });");
                     }
                 }
             }
@@ -549,13 +549,13 @@ namespace zentatro.DataPages
             {
                 if(Repeaterindex.ContainsKey(LineIndex))
                 {
-                    Dictionary<string,object> FindObjetc = new Dictionary<string,object>();
-                    string[] Key = Repeaterindex[LineIndex].ToString().Split('§');
-                    foreach(string sKey in Key)
+                    Dictionary<string,object> Valores = new Dictionary<string,object>();
+                    string[] pairs = Repeaterindex[LineIndex].ToString().Split('§');
+                    foreach(string pair in pairs)
                     {
-                        FindObjetc.Add(sKey.Substring(0, sKey.IndexOf("=")), sKey.Substring(sKey.IndexOf("=") + 1));
+                        Valores.Add(pair.Substring(0, pair.IndexOf("=")), pair.Substring(pair.IndexOf("=") + 1));
                     }
-                    Provider.FindRecord(FindObjetc);
+                    Provider.FindRecord(Valores);
                 }
             }
         }
@@ -564,28 +564,28 @@ namespace zentatro.DataPages
             if(IsPostBack)
             {
                 //Controles de lista
-                string Param = Request["__EVENTTARGET"];
-                int P = Param.LastIndexOf("$");
-                if(P == -1)
+                string controlname = Request["__EVENTTARGET"];
+                int j = controlname.LastIndexOf("$");
+                if(j == -1)
                 {
-                    Param = Request["__EVENTARGUMENT"];
-                    int Fp = Param.LastIndexOf("|TargetControl:");
-                    if(Fp > -1)
+                    controlname = Request["__EVENTARGUMENT"];
+                    int TargetIndex = controlname.LastIndexOf("|TargetControl:");
+                    if(TargetIndex > -1)
                     {
-                        P = Param.IndexOf("|",Fp + 1) > -1 ? Param.IndexOf("|",Fp + 1) - (Fp + 15) : (Param.Length - (15 + Fp));
-                        Param = Param.Substring(Fp+15, P);
+                        j = controlname.IndexOf("|",TargetIndex + 1) > -1 ? controlname.IndexOf("|",TargetIndex + 1) - (TargetIndex + 15) : (controlname.Length - (15 + TargetIndex));
+                        controlname = controlname.Substring(TargetIndex+15, j);
                     }
                 }
-                int SubP = Param.LastIndexOf("$");
-                if(Param.StartsWith("Repeater1$") && SubP != -1)
+                int lastDollar = controlname.LastIndexOf("$");
+                if(controlname.StartsWith("Repeater1$") && lastDollar != -1)
                 {
                     PageShow(FormPositioningEnum.Middle);
-                    string Value = Param.Substring(0,SubP);
-                    while(Value.Count(c => c.Equals('$')) > 1) 
+                    string EditLinha = controlname.Substring(0,lastDollar);
+                    while(EditLinha.Count(c => c.Equals('$')) > 1) 
                     { 
-                        Value = Value.Substring(0,Value.LastIndexOf("$"));
+                        EditLinha = EditLinha.Substring(0,EditLinha.LastIndexOf("$"));
                     }
-                    DataListProviderSinc(Value, Repeater1Index, PageProvider.Repeater1RepeaterProvider.DataProvider);
+                    DataListProviderSinc(EditLinha, Repeater1Index, PageProvider.Repeater1RepeaterProvider.DataProvider);
                 }
             }
         }
