@@ -34,8 +34,6 @@ namespace zentatro
                 replaceConnectionStrings["gcm"].Add("GV_DS_taloes_relatorio", COMPONENTS.Configuration.Settings.GetConnectionString(((COMPONENTS.Databases)System.Web.HttpContext.Current.Application["Databases"])["gcm"]).Connection);
                 TelerikReportConnectionStringManager replaceConnectionStringManager = new TelerikReportConnectionStringManager(replaceConnectionStrings);
 
-                COMPONENTS.Data.DataAccessObject l_dao = COMPONENTS.Configuration.Settings.GetDataAccessObject(((COMPONENTS.Databases)System.Web.HttpContext.Current.Application["Databases"])["gcm"]);
-
                 String pReportPath = "";
                 {
                     pReportPath = "~/Pages/Relatorios/rel_taloes_relatorio.trdx";
@@ -119,7 +117,7 @@ namespace zentatro
             }
             catch (Exception Ex)
             {
-                labError.Text = Ex.Message.ToString();
+                labError.Text = Ex.Message;
 
             }
         }
