@@ -265,7 +265,7 @@ public string AUT_CNPJField="";
 		GeneralDataProviderItem Item;
 		Item = PageProvider.GetDataProviderItem(this.DataProvider);
 		if (this.PageState==FormStateEnum.Normal)
-			Item = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, FormPositioningEnum.GoTo);
+			Item = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, FormPositioningEnum.CurrentRecord);
 		
 		
 
@@ -854,7 +854,7 @@ public string AUT_CNPJField="";
 		else{
 			Grid.DataSource = null;
 			Grid.Rebind();
-			PageShow(FormPositioningEnum.GoTo, true, false, false);
+			PageShow(FormPositioningEnum.CurrentRecord, true, false, false);
 		}
 	}
 	
@@ -869,7 +869,7 @@ public string AUT_CNPJField="";
 			PageErrors.Add(this.GetGridProvider(Grid).PageErrors);
 		}
 		else{
-			PageShow(FormPositioningEnum.GoTo, true, false, false);
+			PageShow(FormPositioningEnum.CurrentRecord, true, false, false);
 		}
 	}
 	
@@ -885,7 +885,7 @@ public string AUT_CNPJField="";
 			PageErrors.Add(this.GetGridProvider(Grid).PageErrors);
 		} else{
 			
-			PageShow(FormPositioningEnum.GoTo, true, false, false);
+			PageShow(FormPositioningEnum.CurrentRecord, true, false, false);
 		}
 	}
 	public override void DeleteChildItens(){

@@ -194,7 +194,7 @@ public void FillOrRefreshControls(object Control, bool ForceRefresh)
 public override void UpdateItemFromControl(GeneralDataProviderItem Item)
 {
     // Control PostBack?
-    if (PageState != FormStateEnum.Browse && IsPostBack)
+    if (PageState != FormStateEnum.Normal && IsPostBack)
     {
     }
     
@@ -204,7 +204,7 @@ public override void UpdateItemFromControl(GeneralDataProviderItem Item)
 public override GeneralDataProviderItem LoadItemFromControl(bool EnableValidation)
 {
     GeneralDataProviderItem item = PageProvider.GetDataProviderItem(DataProvider);
-    if (PageState == FormStateEnum.Browse)
+    if (PageState == FormStateEnum.Normal)
     {
         item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.First);
     }
@@ -251,7 +251,7 @@ public override void ClearFields(bool ShouldClearFields)
     }
     // Desabilita campos BASE
 
-    if(!PageInsert && PageState == FormStateEnum.Browse) // Modo browser
+    if(!PageInsert && PageState == FormStateEnum.Normal) // Modo browser
         DisableEnableContros(false);
     else
         DisableEnableContros(true);

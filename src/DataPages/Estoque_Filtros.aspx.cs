@@ -161,7 +161,7 @@ public class Estoque_Filtros : GeneralDataPage, System.Web.SessionState.IRequire
 			InitializeAlias(item);
 			
 
-			if (PageState == FormStateEnum.Update) {
+			if (PageState == FormStateEnum.Edit) {
 				FillAuxiliarTables();
 			}
 

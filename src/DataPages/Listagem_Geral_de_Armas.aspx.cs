@@ -412,7 +412,7 @@ namespace zentatro.DataPages
             }
             else
             {
-                Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, zentatro.DataProviders.FormPositioningEnum.GoCurrent);
+                Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, zentatro.DataProviders.FormPositioningEnum.CurrentRecord);
             }
 
             if (EnableValidation)
@@ -916,7 +916,7 @@ namespace zentatro.DataPages
 
                 if (controlname.StartsWith("Repeater1$") && k != -1)
                 {
-                    PageShow(zentatro.DataProviders.FormPositioningEnum.GoCurrent);
+                    PageShow(zentatro.DataProviders.FormPositioningEnum.CurrentRecord);
 
                     string EditLinha = controlname.Substring(0, k);
                     while (EditLinha.Count(c => c.Equals('$')) > 1)

@@ -184,12 +184,12 @@ namespace zentatro.DataPages
                 GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(DataProvider);
 
                 if (PageState == FormStateEnum.Normal)
-                    Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Custom);
+                    Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.CurrentRecord);
 
                 if (EnableValidation)
                 {
                     InitializeAlias(Item);
-                    if (PageState == FormStateEnum.edit)
+                    if (PageState == FormStateEnum.Edit)
                         FillAuxiliarTables();
                     PageProvider.Validate(Item);
                 }
@@ -705,7 +705,7 @@ namespace zentatro.DataPages
                     {
                         Grid.DataSource = null;
                         Grid.Rebind();
-                        PageShow(FormPositioningEnum.Custom, true, false, false);
+                        PageShow(FormPositioningEnum.CurrentRecord, true, false, false);
                     }
                     
         }
@@ -725,7 +725,7 @@ namespace zentatro.DataPages
                             PageErrors.Add(GetGridProvider(Grid).PageErrors);
                         }
                         else
-                            PageShow(FormPositioningEnum.Custom, true, false, false);
+                            PageShow(FormPositioningEnum.CurrentRecord, true, false, false);
         }
 
         protected void Grid_DeleteCommand(Object source, GridCommandEventArgs e)
@@ -740,7 +740,7 @@ namespace zentatro.DataPages
                         PageErrors.Add(GetGridProvider(Grid).PageErrors);
                     }
                     else
-                        PageShow(FormPositioningEnum.Custom, true, false, false);
+                        PageShow(FormPositioningEnum.CurrentRecord, true, false, false);
         }
 
         public override void DeleteChildItens()

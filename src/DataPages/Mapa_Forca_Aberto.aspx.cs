@@ -259,7 +259,7 @@ namespace zentatro.DataPages
     }
     
     public override void UpdateItemFromControl(GeneralDataProviderItem Item) {
-        if (this.PageState != FormStateEnum.DEFAULT && this.IsPostBack) {
+        if (this.PageState != FormStateEnum.Normal && this.IsPostBack) {
         }
         
         this.InitializeAlias(Item);
@@ -267,14 +267,14 @@ namespace zentatro.DataPages
 
     public override GeneralDataProviderItem LoadItemFromControl(bool EnableValidation) {
         GeneralDataProviderItem item = this.PageProvider.GetDataProviderItem(this.DataProvider);
-        if( this.PageState != FormStateEnum.DEFAULT ) {
+        if( this.PageState != FormStateEnum.Normal ) {
         } else {
-            item = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, FormPositioningEnum.CurrentPosition);
+            item = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, FormPositioningEnum.CurrentRecord);
         }
         
         if( EnableValidation ) {
             this.InitializeAlias(item);
-            if (this.PageState == FormStateEnum.INSERT) {
+            if (this.PageState == FormStateEnum.Insert) {
                 this.FillAuxiliarTables();
             }
             PageProvider.Validate(item);
@@ -303,7 +303,7 @@ namespace zentatro.DataPages
         if( ShouldClearFields ) {
         }
 
-        if (!this.PageInsert && this.PageState == FormStateEnum.DEFAULT) this.DisableEnableContros(false);
+        if (!this.PageInsert && this.PageState == FormStateEnum.Normal) this.DisableEnableContros(false);
         else this.DisableEnableContros(true);
     }
 
@@ -689,7 +689,7 @@ namespace zentatro.DataPages
         } else {
             Grid.DataSource = null;
             Grid.Rebind();
-            this.PageShow(FormPositioningEnum.CurrentPosition, true, false, false);
+            this.PageShow(FormPositioningEnum.CurrentRecord, true, false, false);
         }
     }
 
@@ -704,7 +704,7 @@ namespace zentatro.DataPages
         if (GetGridProvider(Grid).PageErrors != null) {
             e.Canceled = true;
             this.PageErrors.Add(GetGridProvider(Grid).PageErrors);
-        } else this.PageShow(FormPositioningEnum.CurrentPosition, true, false, false);
+        } else this.PageShow(FormPositioningEnum.CurrentRecord, true, false, false);
     }
 
     protected void Grid_DeleteCommand(object source, Telerik.Web.UI.GridCommandEventArgs e) {
@@ -714,7 +714,7 @@ namespace zentatro.DataPages
         if (GetGridProvider(Grid).PageErrors != null) {
             e.Canceled = true;
             this.PageErrors.Add(GetGridProvider(Grid).PageErrors);
-        } else this.PageShow(FormPositioningEnum.CurrentPosition, true, false, false);
+        } else this.PageShow(FormPositioningEnum.CurrentRecord, true, false, false);
     }
 
     public override void DeleteChildItens() {

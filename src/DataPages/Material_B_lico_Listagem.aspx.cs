@@ -114,8 +114,8 @@ public class Material_B_lico_Listagem : GeneralDataPage, System.Web.SessionState
         {
           try
           {
-             PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "(" + Dao.PoeColAspas("MATBEL_DESCRICAO") + " LIKE " + Dao.ToSql("%"+this.PesquisaValorField+"%",FieldType.NonDecimal_Type) + 
-" ) or " + Dao.PoeColAspas("MATBEL_MODELO") + " LIKE " + Dao.ToSql("%"+this.PesquisaValorField+"%",FieldType.NonDecimal_Type) + 
+             PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "(" + Dao.PoeColAspas("MATBEL_DESCRICAO") + " LIKE " + Dao.ToSql("%"+this.PesquisaValorField+"%",FieldType.String) + 
+" ) or " + Dao.PoeColAspas("MATBEL_MODELO") + " LIKE " + Dao.ToSql("%"+this.PesquisaValorField+"%",FieldType.String) + 
 "";
           }
           catch
@@ -279,7 +279,7 @@ public class Material_B_lico_Listagem : GeneralDataPage, System.Web.SessionState
      
       public override void UpdateItemFromControl(GeneralDataProviderItem Item)
       {
-        if (this.PageState != FormStateEnum.QUERY && this.IsPostBack)
+        if (this.PageState != FormStateEnum.Normal && this.IsPostBack)
         {
           
         }
@@ -289,9 +289,9 @@ public class Material_B_lico_Listagem : GeneralDataPage, System.Web.SessionState
       {
         GeneralDataProviderItem ReturnItem = PageProvider.GetDataProviderItem(this.DataProvider);
 
-        if (this.PageState == FormStateEnum.QUERY)
+        if (this.PageState == FormStateEnum.Normal)
         {
-          ReturnItem = PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, FormPositioningEnum.CurrentPosition);
+          ReturnItem = PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, FormPositioningEnum.CurrentRecord);
 
         }
         else
@@ -302,7 +302,7 @@ public class Material_B_lico_Listagem : GeneralDataPage, System.Web.SessionState
         if (EnableValidation) 
         {
           this.InitializeAlias(ReturnItem);
-          if (this.PageState == FormStateEnum.INSERT) FillAuxiliarTables();
+          if (this.PageState == FormStateEnum.Insert) FillAuxiliarTables();
             
           PageProvider.Validate(ReturnItem);
         }
@@ -334,7 +334,7 @@ public class Material_B_lico_Listagem : GeneralDataPage, System.Web.SessionState
         {
           
         }
-        if (!this.PageInsert && this.PageState == FormStateEnum.QUERY) 
+        if (!this.PageInsert && this.PageState == FormStateEnum.Normal) 
             DisableEnableContros(false);
         else
             DisableEnableContros(true);
@@ -698,7 +698,7 @@ PageNavigate(SpecificPageParameters);
                 
                 if ((controlname.StartsWith("Repeater1$")) && (lastDollar != -1))
                 {
-                  PageShow(zentatro.DataProviders.FormPositioningEnum.CurrentPosition);
+                  PageShow(zentatro.DataProviders.FormPositioningEnum.CurrentRecord);
                   string EditLinha = controlname.Substring(0, lastDollar);
                   while (EditLinha.Where(c => c.Equals('$')).Count() > 1) EditLinha = EditLinha.Substring(0, EditLinha.LastIndexOf("$"));
                   DataListProviderSinc(EditLinha, Repeater1Index, PageProvider.Repeater1RepeaterProvider.DataProvider);

@@ -133,7 +133,7 @@ namespace zentatro.DataPages {
 
 		public override void UpdateItemFromControl(GeneralDataProviderItem Item) {
 
-			if (PageState != FormStateEnum.ReadOnly && IsPostBack) {
+			if (PageState != FormStateEnum.Normal && IsPostBack) {
 			}
 			InitializeAlias(Item);
 		}
@@ -141,8 +141,8 @@ namespace zentatro.DataPages {
 		public override GeneralDataProviderItem LoadItemFromControl(bool EnableValidation) {
 			GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(DataProvider);
 
-			if (PageState == FormStateEnum.ReadOnly) {
-				Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current);
+			if (PageState == FormStateEnum.Normal) {
+				Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.CurrentRecord);
 			}
 
 			if (EnableValidation) {
@@ -169,7 +169,7 @@ namespace zentatro.DataPages {
 		public override void ClearFields(bool ShouldClearFields) {
 			if (ShouldClearFields) {
 			}
-			if (!PageInsert && PageState == FormStateEnum.ReadOnly)
+			if (!PageInsert && PageState == FormStateEnum.Normal)
 				DisableEnableContros(false);
 			else
 				DisableEnableContros(true);
@@ -623,7 +623,7 @@ namespace zentatro.DataPages {
 			else{
 				Grid.DataSource = null;
 				Grid.Rebind();
-				PageShow(FormPositioningEnum.Current);
+				PageShow(FormPositioningEnum.CurrentRecord);
 			}
 		}
 
@@ -639,7 +639,7 @@ namespace zentatro.DataPages {
 			if(GetGridProvider(Grid).PageErrors != null) {
 				e.Canceled = true;
 				PageErrors.Add(GetGridProvider(Grid).PageErrors);
-			} else PageShow(FormPositioningEnum.Current);
+			} else PageShow(FormPositioningEnum.CurrentRecord);
 		}
 
 		/// <summary>
@@ -651,7 +651,7 @@ namespace zentatro.DataPages {
 			if(GetGridProvider(Grid).PageErrors != null){
 				e.Canceled = true;
 				PageErrors.Add(GetGridProvider(Grid).PageErrors);
-			}else PageShow(FormPositioningEnum.Current);
+			}else PageShow(FormPositioningEnum.CurrentRecord);
 		}		
 
 		public override void DeleteChildItens() {

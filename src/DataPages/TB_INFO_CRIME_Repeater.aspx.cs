@@ -272,7 +272,7 @@ namespace zentatro.DataPages
         #region Data Methods
         public override void UpdateItemFromControl(GeneralDataProviderItem Item)
         {
-            if( PageState!= FormStateEnum.List && IsPostBack) 
+            if( PageState!= FormStateEnum.Normal && IsPostBack) 
             {
             }
             InitializeAlias(Item);
@@ -281,13 +281,13 @@ namespace zentatro.DataPages
         public override GeneralDataProviderItem LoadItemFromControl(bool EnableValidation)
         {
             GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(DataProvider);
-            if(!(PageState == FormStateEnum.List))
+            if(!(PageState == FormStateEnum.Normal))
             {
             }
             else
             {
                 
-                Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Middle);
+                Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.CurrentRecord);
             }
             if(EnableValidation)
             {
@@ -324,7 +324,7 @@ namespace zentatro.DataPages
             if(ShouldClearFields)
             {
             }
-            if (!PageInsert &&  PageState == FormStateEnum.List) DisableEnableContros(false); else DisableEnableContros(true);
+            if (!PageInsert &&  PageState == FormStateEnum.Normal) DisableEnableContros(false); else DisableEnableContros(true);
         }
         public override void ShowInitialValues()
         {
@@ -579,7 +579,7 @@ namespace zentatro.DataPages
                 int lastDollar = controlname.LastIndexOf("$");
                 if(controlname.StartsWith("Repeater1$") && lastDollar != -1)
                 {
-                    PageShow(FormPositioningEnum.Middle);
+                    PageShow(FormPositioningEnum.CurrentRecord);
                     string EditLinha = controlname.Substring(0,lastDollar);
                     while(EditLinha.Count(c => c.Equals('$')) > 1) 
                     { 

@@ -199,7 +199,7 @@ namespace zentatro.DataPages
     public override void UpdateItemFromControl(GeneralDataProviderItem Item)
     {
       //update Item fields from web controls
-      if (PageState != FormStateEnum.View)
+      if (PageState != FormStateEnum.Normal)
       {
 
         //no virtual fields
@@ -215,13 +215,13 @@ namespace zentatro.DataPages
     {
 
       GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(DataProvider); //passing the correct section DataProvider
-      if (PageState != FormStateEnum.View)
+      if (PageState != FormStateEnum.Normal)
       {
 
       }
       else
       {
-        Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Actual);
+        Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.CurrentRecord);
       }
 
       if (EnableValidation)
@@ -268,7 +268,7 @@ namespace zentatro.DataPages
 
       }
 
-      if (!this.PageInsert && PageState == FormStateEnum.View)
+      if (!this.PageInsert && PageState == FormStateEnum.Normal)
         DisableEnableContros(false);
       else
         DisableEnableContros(true);
@@ -964,7 +964,7 @@ namespace zentatro.DataPages
       {
         Grid.DataSource = null;
         Grid.Rebind();
-        base.PageShow(FormPositioningEnum.Actual);
+        base.PageShow(FormPositioningEnum.CurrentRecord);
 
       }
     }
@@ -985,7 +985,7 @@ namespace zentatro.DataPages
         this.PageErrors.Add(this.GetGridProvider(Grid).PageErrors);
       }
       else
-        base.PageShow(FormPositioningEnum.Actual);
+        base.PageShow(FormPositioningEnum.CurrentRecord);
     }
 
     protected void Grid_DeleteCommand(object source, GridCommandEventArgs e)
@@ -999,7 +999,7 @@ namespace zentatro.DataPages
         this.PageErrors.Add(this.GetGridProvider(Grid).PageErrors);
       }
       else
-        base.PageShow(FormPositioningEnum.Actual);
+        base.PageShow(FormPositioningEnum.CurrentRecord);
     }
 
     public override void DeleteChildItens()

@@ -8,7 +8,7 @@ namespace COMPONENTS.Data
 {
     public enum FieldType
     {
-        AlphaNumerical, Char, VarChar, String, NonDecimal_Type, Text, Memo, Binary,
+        AlphaNumerical, Char, VarChar, String, Text, Memo, Binary,
         Integer, Int, Long, LongInt,
         Currency, LFloat, Number, Decimal,
         Boolean, Bool,

@@ -13,8 +13,7 @@ namespace zentatro.DataProviders
     public enum FormPositioningEnum
     {
         First,
-        CurrentRecord, Current = CurrentRecord, Custom = CurrentRecord, CurrentPosition = CurrentRecord,
-        GoTo = CurrentRecord, Actual = CurrentRecord, Middle = CurrentRecord, GoCurrent = CurrentRecord
+        CurrentRecord
     }
 
     public class ErrorCollection : List<KeyValuePair<string, string>>

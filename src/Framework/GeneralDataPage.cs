@@ -9,12 +9,11 @@ using zentatro.DataProviders;
 
 namespace zentatro.DataPages
 {
-    // The browse states that the pages name are one state; so are the edit ones.
     public enum FormStateEnum
     {
-        Normal, ReadOnly = Normal, Browse = Normal, QUERY = Normal, View = Normal, List = Normal, DEFAULT = Normal,
-        Insert, INSERT = Insert,
-        Update, Edit = Update, edit = Update,
+        Normal,
+        Insert,
+        Edit,
         Delete
     }
 
