@@ -458,7 +458,7 @@ public string AUT_CNPJField="";
         try {
         try {
            
-        string[] TargetsRef = new string[]{"../RELATORIOS/autuacoes_relatorios.aspx?DATAINI=" + this.dp1Field.ToString() + "&DATAFIM=" + this.dp2Field.ToString() + ""};
+        string[] TargetsRef = new string[]{"../RELATORIOS/autuacoes_relatorios.aspx?DATAINI=" + this.dp1Field.ToString() + "&DATAFIM=" + this.dp2Field.ToString()};
 
         foreach (string TargetRef in TargetsRef){
         	if (!IsPostBack)

@@ -400,7 +400,7 @@ namespace zentatro.DataPages
         try {
             try {
                 this.PageNavigate(new string[] {
-                        ("Mapa_Forca.aspx?ParamMAPA=" + "")});
+                        "Mapa_Forca.aspx?ParamMAPA="});
             } catch (System.Exception) {
             }
         } catch (System.Exception exc) {

@@ -624,7 +624,7 @@ PageNavigate(SpecificPageParameters);
           {
               try
               {
-                String[] SpecificPageParameters =  {@"../Armaria/Cadastro_Material_Armaria.aspx?Param_ID_MAT_BELICO=" + "" };
+                String[] SpecificPageParameters =  {@"../Armaria/Cadastro_Material_Armaria.aspx?Param_ID_MAT_BELICO=" };
 PageNavigate(SpecificPageParameters);
 
               }

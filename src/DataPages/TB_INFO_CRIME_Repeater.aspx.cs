@@ -504,7 +504,7 @@ namespace zentatro.DataPages
             try{
             try{
             
-                string[] nextUrls = new string[] { "../Ocorrencias/TB_INFO_CRIME.aspx?Param_ID=" + ""};
+                string[] nextUrls = new string[] { "../Ocorrencias/TB_INFO_CRIME.aspx?Param_ID="};
             
                 foreach (string nextUrl in nextUrls)
                 {

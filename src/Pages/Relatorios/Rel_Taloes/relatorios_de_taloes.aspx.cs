@@ -34,10 +34,7 @@ namespace zentatro
                 replaceConnectionStrings["gcm"].Add("GV_DS_taloes_relatorio", COMPONENTS.Configuration.Settings.GetConnectionString(((COMPONENTS.Databases)System.Web.HttpContext.Current.Application["Databases"])["gcm"]).Connection);
                 TelerikReportConnectionStringManager replaceConnectionStringManager = new TelerikReportConnectionStringManager(replaceConnectionStrings);
 
-                String pReportPath = "";
-                {
-                    pReportPath = "~/Pages/Relatorios/rel_taloes_relatorio.trdx";
-                }
+                String pReportPath = "~/Pages/Relatorios/rel_taloes_relatorio.trdx";
 
                 Telerik.Reporting.ReportSource rpt = replaceConnectionStringManager.UpdateReportSource(new Telerik.Reporting.UriReportSource { Uri = Server.MapPath(pReportPath) });
 
