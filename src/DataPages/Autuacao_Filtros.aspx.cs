@@ -468,6 +468,7 @@ public string AUT_CNPJField="";
 		}
 
         } catch (Exception) {
+            throw;
         }
 
 		
@@ -776,47 +777,47 @@ public string AUT_CNPJField="";
                 case "NotEqualTo" :
 					if (!string.IsNullOrEmpty(filtro)) filtro += " AND ";
 					column_datafield = ((GridEditableColumn) column).GetActiveDataField();										
-					filtro += "Not " + column_datafield + " = " + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridEditableColumn)column).DataType.Name));
+					filtro += "Not " + this.Dao.PoeColAspas(column_datafield) + " = " + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridEditableColumn)column).DataType.Name));
                     break;
                 case "GreaterThan" :
 					if (!string.IsNullOrEmpty(filtro)) filtro += " AND ";
 					column_datafield = ((GridEditableColumn) column).GetActiveDataField();
-					filtro += column_datafield + " > " + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridEditableColumn)column).DataType.Name));
+					filtro += this.Dao.PoeColAspas(column_datafield) + " > " + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridEditableColumn)column).DataType.Name));
                     break;
                 case "LessThan" :
 					if (!string.IsNullOrEmpty(filtro)) filtro += " AND ";
 					column_datafield = ((GridEditableColumn) column).GetActiveDataField();
-					filtro += column_datafield + " < " + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridEditableColumn)column).DataType.Name));
+					filtro += this.Dao.PoeColAspas(column_datafield) + " < " + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridEditableColumn)column).DataType.Name));
                     break;
                 case "GreaterThanOrEqualTo" :
 					if (!string.IsNullOrEmpty(filtro)) filtro += " AND ";
 					column_datafield = ((GridEditableColumn) column).GetActiveDataField();					
-					filtro += column_datafield + " >= " + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridEditableColumn)column).DataType.Name));
+					filtro += this.Dao.PoeColAspas(column_datafield) + " >= " + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridEditableColumn)column).DataType.Name));
                     break;
                 case "LessThanOrEqualTo" :
 					if (!string.IsNullOrEmpty(filtro)) filtro += " AND ";
 					column_datafield = ((GridEditableColumn) column).GetActiveDataField();
-					filtro += column_datafield + " <= " + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridEditableColumn)column).DataType.Name));
+					filtro += this.Dao.PoeColAspas(column_datafield) + " <= " + this.Dao.ToSql(column.CurrentFilterValue, this.ReplaceDataType(((GridEditableColumn)column).DataType.Name));
                     break;
                 case "IsEmpty" :
 					if (!string.IsNullOrEmpty(filtro)) filtro += " AND ";
 					column_datafield = ((GridEditableColumn) column).GetActiveDataField();
-					filtro += column_datafield + " = ''";
+					filtro += this.Dao.PoeColAspas(column_datafield) + " = ''";
                     break;
                 case "NotIsEmpty" :
 					if (!string.IsNullOrEmpty(filtro)) filtro += " AND ";
 					column_datafield = ((GridEditableColumn) column).GetActiveDataField();
-					filtro += column_datafield + " <> ''";
+					filtro += this.Dao.PoeColAspas(column_datafield) + " <> ''";
                     break;
                 case "IsNull" :
 					if (!string.IsNullOrEmpty(filtro)) filtro += " AND ";
 					column_datafield = ((GridEditableColumn) column).GetActiveDataField();
-					filtro += column_datafield+ " IS NULL ";
+					filtro += this.Dao.PoeColAspas(column_datafield)+ " IS NULL ";
                     break;
                 case "NotIsNull" :
 					if (!string.IsNullOrEmpty(filtro)) filtro += " AND ";
 					column_datafield = ((GridEditableColumn) column).GetActiveDataField();
-					filtro += column_datafield + " IS NOT NULL ";
+					filtro += this.Dao.PoeColAspas(column_datafield) + " IS NOT NULL ";
                     break; }
 			}
 

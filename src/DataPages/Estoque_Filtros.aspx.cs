@@ -399,6 +399,7 @@ public class Estoque_Filtros : GeneralDataPage, System.Web.SessionState.IRequire
 						}
 					}
 				} catch (Exception) {
+					throw;
 				}
 			} catch (Exception ex) {
 				returnValue = false;

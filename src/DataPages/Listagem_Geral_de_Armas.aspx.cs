@@ -821,6 +821,7 @@ namespace zentatro.DataPages
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
             catch (Exception error)
@@ -850,6 +851,7 @@ namespace zentatro.DataPages
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
             catch (Exception error)

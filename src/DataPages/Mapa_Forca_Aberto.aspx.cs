@@ -402,6 +402,7 @@ namespace zentatro.DataPages
                 this.PageNavigate(new string[] {
                         "Mapa_Forca.aspx?ParamMAPA="});
             } catch (System.Exception) {
+                throw;
             }
         } catch (System.Exception exc) {
             returnValue = false;
@@ -632,6 +633,7 @@ namespace zentatro.DataPages
                             string[] parameters = { ("Mapa_Forca.aspx?ParamMAPA=" + Convert.ToInt32(gridProvider.DataProvider.Item["ID_MAPA"].GetValue()).ToString()) };
                             this.PageNavigate(parameters);
                         } catch(System.Exception) {
+                            throw;
                         }
                     } catch(System.Exception exc) {
                         returnValue = false;

@@ -582,7 +582,7 @@ PageNavigate(SpecificPageParameters);
               }
               catch (Exception Ex)
               {
-                  
+                  throw;
               }
           }
           catch (Exception ex)
@@ -606,7 +606,7 @@ PageNavigate(SpecificPageParameters);
               }
               catch (Exception Ex)
               {
-                  
+                  throw;
               }
           }
           catch (Exception ex)
@@ -630,7 +630,7 @@ PageNavigate(SpecificPageParameters);
               }
               catch (Exception Ex)
               {
-                  
+                  throw;
               }
           }
           catch (Exception ex)

@@ -290,6 +290,7 @@ namespace zentatro.DataPages {
 						}
 					}
 				} catch (Exception) {
+					throw;
 				}
 			} catch (Exception Ex) {
 				Success = false;

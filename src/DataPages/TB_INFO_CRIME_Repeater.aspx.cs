@@ -452,6 +452,7 @@ namespace zentatro.DataPages
             }
             catch(Exception e1)
             {
+                throw;
             }
             }
             catch(Exception e1)
@@ -486,6 +487,7 @@ namespace zentatro.DataPages
             }
             catch(Exception e1)
             {
+                throw;
             }
             }
             catch(Exception e1)
@@ -520,6 +522,7 @@ namespace zentatro.DataPages
             }
             catch(Exception e1)
             {
+                throw;
             }
             }
             catch(Exception e1)

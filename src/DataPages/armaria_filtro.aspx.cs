@@ -580,7 +580,7 @@ namespace zentatro.DataPages
 
           }
         }
-        catch (System.Exception ex) { }
+        catch (System.Exception ex) { throw; }
       }
       catch (System.Exception ex)
       {

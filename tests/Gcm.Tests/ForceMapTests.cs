@@ -31,6 +31,12 @@ namespace Gcm.Tests
             site.PostBack("Grid1", "Update$1", new Dictionary<string, string> { { "Grid1$r1$TB_GridColumn6", "DELTA" } });
             Assert.Equal("", site.Error);
             Assert.Equal("DELTA", Database.Value("SELECT EQUIPE FROM mapa_forca_aberto WHERE ID_MAPA = 5"));
+
+            site.Get(Page);
+            Database.Dao.Execute("DELETE FROM mapa_forca_aberto WHERE ID_MAPA = 5", null);
+            site.PostBack("Grid1", "GridColumn11$1");
+            Assert.Null(site.Location);
+            Assert.NotEqual("", site.Error);
         }
 
         [Fact]

@@ -41,6 +41,12 @@ namespace Gcm.Tests
             Assert.Equal("NIVEL III", Column(site, 9).First());
             site.PostBack("Repeater1$ctl02$Button4", "");
             Assert.Equal("/Armaria/Cadastro_Material_Armaria.aspx?Param_ID_MAT_BELICO=4", site.Location);
+
+            site.Get("/DataPages/Material_B_lico_Listagem.aspx");
+            Database.Dao.Execute("DELETE FROM tb_mat_belico WHERE MATBEL_ID = 1", null);
+            site.PostBack("Repeater1$ctl01$Button3", "");
+            Assert.Null(site.Location);
+            Assert.NotEqual("", site.Error);
         }
 
         [Fact]
@@ -56,6 +62,11 @@ namespace Gcm.Tests
             Assert.Equal(new[] { "17" }, Column(Search(site, "joana"), 3));
             site.PostBack("Repeater1$ctl01$Button2", "");
             Assert.Contains("NavigateTargetByReference('../Ocorrencias/TB_INFO_CRIME.aspx?Param_ID=17','WindowHome', { Modal: false, Center: true });", site.Html);
+
+            Database.Dao.Execute("DELETE FROM tb_info_crime WHERE ID = 17", null);
+            site.PostBack("Repeater1$ctl01$Button2", "");
+            Assert.DoesNotContain("TB_INFO_CRIME.aspx?Param_ID=17", site.Html);
+            Assert.Contains("alert(", site.Html);
         }
 
         [Fact]
@@ -71,6 +82,11 @@ namespace Gcm.Tests
             Assert.Equal(new[] { "30" }, Column(Search(site, "GLOCK"), 3));
             site.PostBack("Repeater1$ctl01$Button2", "");
             Assert.Contains("NavigateTargetByReference('../Armaria/Cadastro_de_Armas.aspx?Param_Id=30','WindowHome', { Modal: false, Center: true });", site.Html);
+
+            Database.Dao.Execute("DELETE FROM tb_armas WHERE ARM_ID = 30", null);
+            site.PostBack("Repeater1$ctl01$Button2", "");
+            Assert.DoesNotContain("Cadastro_de_Armas.aspx?Param_Id=30", site.Html);
+            Assert.NotEqual("", site.Error);
         }
 
         [Fact]
