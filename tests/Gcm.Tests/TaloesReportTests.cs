@@ -20,12 +20,12 @@ namespace Gcm.Tests
             Assert.Equal("/Login.aspx?ReturnUrl=" + System.Web.HttpUtility.UrlEncode(Page), site.Location, true);
             Assert.DoesNotContain("GV_DS_taloes_relatorio", site.Html);
 
-            site = new Site().SignIn(Page);
+            site = new Site().SignIn(Page + "&pEmpresa=2");
             Dictionary<string, string> parameters = Regex.Matches(site.Html, "<tr><td>([^<]*)</td><td>([^<]*)</td></tr>").Cast<Match>()
                 .ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Value);
             Assert.Equal(new Dictionary<string, string>
             {
-                { "pEmpresa", "1" }, { "pStatus", "0" }, { "pDataINI", "01/12/2026" }, { "pDataFIM", "" }, { "pViatura", "7" },
+                { "pEmpresa", "2" }, { "pStatus", "0" }, { "pDataINI", "01/12/2026" }, { "pDataFIM", "" }, { "pViatura", "7" },
                 { "pLogradouro", "" }, { "pBairro", "0" }, { "pCidade", "0" }, { "pNatINI", "" }, { "pNatFIM", "" }
             }, parameters);
             Assert.Contains("GV_DS_taloes_relatorio: server=127.0.0.1;port=" + Database.Port + ";database=gcm;user id=gcm<", site.Html);

@@ -26,7 +26,6 @@ namespace zentatro
 
         protected void Form1_LoadCompleted()
         {
-            String pEmpresa = "1";
             try
             { 
                 System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, string>> replaceConnectionStrings = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, string>>();
